@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class DestroyLetter : MonoBehaviour {
+    SpawnLetters SpawnLettersScript;
+
+    void Start()
+    { 
+        
+    }
+	void Update () {
+        
+	}
+
+    public void DestroyLetters()
+    {
+        
+    }
+}

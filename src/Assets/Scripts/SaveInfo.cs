@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SaveInfo : MonoBehaviour
+{
+    public int id;
+    public int type;
+    public int additional;
+
+}

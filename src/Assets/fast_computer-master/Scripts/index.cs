@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class index : MonoBehaviour {
+
+    public int indeksas;
+}
