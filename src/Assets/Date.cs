@@ -1,6 +1,3 @@
-using Assets.Engine.Items;
-using Assets.Engine.Items.Boxes;
-using Assets.Engine.Items.Boxes.Bench_tests;
 using System;
 using System.Globalization;
 using System.Security.Cryptography;

@@ -1,5 +1,3 @@
-using Assets.Engine;
-using Assets.Engine.Items;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PSUInfo : MonoBehaviour
+{
+    public int Index;
+    public int MaximumPower;
+}

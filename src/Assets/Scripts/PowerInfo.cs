@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PowerInfo : MonoBehaviour
+{
+    public int Power;
+}
