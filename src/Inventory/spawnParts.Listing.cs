@@ -45,6 +45,11 @@ public partial class spawnParts : MonoBehaviour
         }
     }
 
+    void Update()
+    {
+        pric = (int)kainos.GetComponent<Slider>().value;
+    }
+
     public void priceRange()
     {
         pric = (int)kainos.GetComponent<Slider>().value;
