@@ -15,6 +15,5 @@ public static class Program
         SceneManager.LoadScene(0);
         Loop.Frames(180, Host.Frame);
         Console.Write(Host.BuildScreen());
-        PlayerPrefs.Save();
     }
 }

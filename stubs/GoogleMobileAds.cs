@@ -14,11 +14,7 @@ namespace GoogleMobileAds.Api
         }
     }
 
-    public class Reward : EventArgs
-    {
-        public string Type = "";
-        public double Amount = 1;
-    }
+    public class Reward : EventArgs { }
 
     public class RewardBasedVideoAd
     {

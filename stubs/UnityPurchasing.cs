@@ -4,10 +4,10 @@ using System.Collections.Generic;
 
 namespace UnityEngine.Purchasing
 {
-    public enum ProductType { Consumable, NonConsumable, Subscription }
-    public enum InitializationFailureReason { PurchasingUnavailable, NoProductsAvailable, AppNotKnown }
-    public enum PurchaseFailureReason { PurchasingUnavailable, ExistingPurchasePending, ProductUnavailable, SignatureInvalid, UserCancelled, PaymentDeclined, DuplicateTransaction, Unknown }
-    public enum PurchaseProcessingResult { Complete, Pending }
+    public enum ProductType { Consumable }
+    public enum InitializationFailureReason { PurchasingUnavailable }
+    public enum PurchaseFailureReason { PaymentDeclined }
+    public enum PurchaseProcessingResult { Complete }
 
     public class ProductDefinition
     {

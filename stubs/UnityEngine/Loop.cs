@@ -21,27 +21,16 @@ namespace UnityEngine
         internal class Routine
         {
             readonly MonoBehaviour owner;
-            readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+            readonly IEnumerator routine;
             float waitUntil;
-            Routine waitFor;
-            internal bool done;
 
-            internal Routine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
+            internal Routine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; this.routine = routine; }
 
             internal void Step()
             {
-                if (Time.time < waitUntil || (waitFor != null && !waitFor.done)) return;
-                while (stack.Count > 0)
-                {
-                    if (!stack.Peek().MoveNext()) { stack.Pop(); continue; }
-                    object current = stack.Peek().Current;
-                    if (current is IEnumerator inner) { stack.Push(inner); continue; }
-                    if (current is WaitForSeconds wait) waitUntil = Time.time + wait.seconds;
-                    if (current is Coroutine c) waitFor = c.routine;
-                    return;
-                }
-                done = true;
-                owner.routines.Remove(this);
+                if (Time.time < waitUntil) return;
+                if (!routine.MoveNext()) owner.routines.Remove(this);
+                else if (routine.Current is WaitForSeconds wait) waitUntil = Time.time + wait.seconds;
             }
         }
 

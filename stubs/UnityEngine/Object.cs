@@ -82,7 +82,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
     }
 
     public class Behaviour : Component
@@ -97,41 +96,25 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) { Loop.invokes.Add(new Loop.Timed(this, methodName, Time.time + time)); }
 
-        public void CancelInvoke() { Loop.invokes.RemoveAll(i => i.owner == this); }
-
         public void CancelInvoke(string methodName) { Loop.invokes.RemoveAll(i => i.owner == this && i.method == methodName); }
-
-        public bool IsInvoking(string methodName) { return Loop.invokes.Exists(i => i.owner == this && i.method == methodName); }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             Loop.Routine r = new Loop.Routine(this, routine);
             routines.Add(r);
             r.Step();
-            return new Coroutine(r);
+            return new Coroutine();
         }
 
         public Coroutine StartCoroutine(string methodName)
         {
             return StartCoroutine((IEnumerator)Loop.Find(GetType(), methodName).Invoke(this, null));
         }
-
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routines.Remove(routine.routine); }
-
-        public void StopAllCoroutines() { routines.Clear(); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
-    public class Coroutine
-    {
-        internal readonly Loop.Routine routine;
-        internal Coroutine(Loop.Routine routine) { this.routine = routine; }
-    }
+    public class Coroutine { }
 
-    public class YieldInstruction { }
-
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
@@ -143,8 +126,6 @@ namespace UnityEngine
         internal bool keep, asset;
         bool active = true;
         public string tag = "Untagged";
-
-        public GameObject() : this("New Game Object") { }
 
         public GameObject(string name)
         {
@@ -164,8 +145,6 @@ namespace UnityEngine
             active = value;
             if (value && activeInHierarchy) Loop.Activated(this);
         }
-
-        public bool CompareTag(string value) { return tag == value; }
 
         public T AddComponent<T>() where T : Component, new() { return (T)AddComponent(typeof(T)); }
 
@@ -196,13 +175,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public T[] GetComponentsInChildren<T>()
-        {
-            List<T> list = new List<T>();
-            foreach (GameObject go in transform.Hierarchy()) foreach (Component c in go.components) if (c is T t) list.Add(t);
-            return list.ToArray();
-        }
-
         public static GameObject Find(string name)
         {
             return Loop.sceneObjects.Find(go => go.name == name && go.activeInHierarchy && !go.destroyed);
@@ -220,7 +192,6 @@ namespace UnityEngine
         Transform parentTransform;
         public Vector3 localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
-        public Quaternion localRotation = Quaternion.identity;
         public Vector3 eulerAngles;
 
         public Transform parent
@@ -232,13 +203,7 @@ namespace UnityEngine
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
         public int childCount { get { return children.Count; } }
 
-        public Vector3 position
-        {
-            get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
-            set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
-        }
-
-        public void SetParent(Transform newParent) { SetParent(newParent, true); }
+        public void SetParent(Transform newParent) { SetParent(newParent, false); }
 
         public void SetParent(Transform newParent, bool worldPositionStays)
         {
@@ -267,15 +232,7 @@ namespace UnityEngine
             parentTransform.children.Insert(Math.Min(index, parentTransform.children.Count), this);
         }
 
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
-
-        public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
-
         public void Rotate(float x, float y, float z) { eulerAngles += new Vector3(x, y, z); }
-
-        public void Rotate(Vector3 euler) { eulerAngles += euler; }
 
         internal IEnumerable<GameObject> Hierarchy()
         {
@@ -289,7 +246,6 @@ namespace UnityEngine
     public class RectTransform : Transform
     {
         public Vector2 anchoredPosition;
-        public Vector2 sizeDelta;
     }
 
     static class GameObjectCopier
@@ -340,7 +296,7 @@ namespace UnityEngine
         static bool Serialized(FieldInfo f)
         {
             if (f.DeclaringType.Assembly == typeof(Object).Assembly) return !(f.Name == "children" || f.Name.Contains("parentTransform"));
-            return f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+            return f.IsPublic;
         }
 
         static void CopyFields(Component from, Component to)
@@ -367,18 +323,10 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SerializeField : Attribute { }
-
     [AttributeUsage(AttributeTargets.Class)]
     public class CreateAssetMenuAttribute : Attribute
     {
         public string fileName;
         public string menuName;
-    }
-
-    public sealed class RequireComponent : Attribute
-    {
-        public RequireComponent(Type type) { }
     }
 }

@@ -58,8 +58,6 @@ namespace UnityEngine
 
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
 
-        public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-
         public static void DeleteAll() { Values.Clear(); Save(); }
 
         public static void Save()

@@ -28,18 +28,14 @@ namespace UnityEngine
             if (m <= maxDistanceDelta || m == 0) return target;
             return current + d * (maxDistanceDelta / m);
         }
-
-        public override string ToString() { return "(" + x + ", " + y + ")"; }
     }
 
     public struct Vector3
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0) { }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     public struct Quaternion
@@ -61,7 +57,6 @@ namespace UnityEngine
         public static bool operator !=(Color p, Color q) { return !(p == q); }
         public override bool Equals(object o) { return o is Color c && this == c; }
         public override int GetHashCode() { return r.GetHashCode() ^ g.GetHashCode() ^ b.GetHashCode() ^ a.GetHashCode(); }
-        public override string ToString() { return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")"; }
     }
 
     public struct Color32
@@ -80,9 +75,7 @@ namespace UnityEngine
     public static class Random
     {
         static System.Random random = new System.Random();
-        public static void InitState(int seed) { random = new System.Random(seed); }
         public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
         public static float value { get { return (float)random.NextDouble(); } }
     }
 
@@ -96,9 +89,8 @@ namespace UnityEngine
     public static class Debug
     {
         public static bool quiet = true;
-        public static readonly List<string> errors = new List<string>();
         public static void Log(object message) { if (!quiet) Console.WriteLine(message); }
-        public static void LogError(object message) { errors.Add(Convert.ToString(message)); if (!quiet) Console.Error.WriteLine(message); }
+        public static void LogError(object message) { if (!quiet) Console.Error.WriteLine(message); }
     }
 
     public static class Application
