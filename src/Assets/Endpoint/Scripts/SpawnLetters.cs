@@ -986,7 +986,6 @@ public class SpawnLetters : MonoBehaviour {
         }
         if (month > 12)
         {
-            day -= monthExample[12];
             year++;
             month = 1;
         }
@@ -1590,15 +1589,15 @@ public class SpawnLetters : MonoBehaviour {
             score += BenchmarkRAM(tempRAM);
             score += BenchmarkDATA(tempDATA);
             score += BenchmarkCPU(tempCPU);
-            if (tempRAM1 != null)
+            if (AllItems.instance.ItemsInSlots[selectedPC][7] != null && AllItems.instance.ItemsInSlots[selectedPC][7].type != -1)
                 score += BenchmarkRAM(tempRAM1);
-            if (tempRAM2 != null)
+            if (AllItems.instance.ItemsInSlots[selectedPC][8] != null && AllItems.instance.ItemsInSlots[selectedPC][8].type != -1)
                 score += BenchmarkRAM(tempRAM2);
-            if (tempRAM3 != null)
+            if (AllItems.instance.ItemsInSlots[selectedPC][9] != null && AllItems.instance.ItemsInSlots[selectedPC][9].type != -1)
                 score += BenchmarkRAM(tempRAM3);
-            if (tempRAM4 != null)
+            if (AllItems.instance.ItemsInSlots[selectedPC][10] != null && AllItems.instance.ItemsInSlots[selectedPC][10].type != -1)
                 score += BenchmarkRAM(tempRAM4);
-            if (tempRAM5 != null)
+            if (AllItems.instance.ItemsInSlots[selectedPC][11] != null && AllItems.instance.ItemsInSlots[selectedPC][11].type != -1)
                 score += BenchmarkRAM(tempRAM5);
 
             if (score >= LetterInfo[openedMailIndex].minBench)
