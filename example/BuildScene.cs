@@ -245,7 +245,7 @@ public static class BuildScene
     }
 
     // The menu: child 0 its container, whose child 1 is the Benchmark entry.
-    static Dropdown1 Menu(Transform parent)
+    public static Dropdown1 Menu(Transform parent)
     {
         Dropdown1 menu = Ui.Add<Dropdown1>("Menu", parent);
         Transform container = Ui.Make("Container", menu.transform).transform;
@@ -272,7 +272,8 @@ public static class BuildScene
         date.monthExample = new[] { 0, 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
         date.BenchLogo = Enumerable.Range(0, 24).Select(i => new Sprite("BenchLogo" + i)).ToArray();
         xyScaleAnim calendar = Ui.ScaleWindow("Calendar", parent);
-        date.Calendar = calendar.gameObject;
+        date.Calendar = Ui.Hidden(calendar.gameObject);
+        calendar.transform.localScale = new Vector3(0, 0, 1);
         Ui.Make("Days", calendar.transform);
         Ui.Text("Year", calendar.transform);
         Ui.Text("Month", calendar.transform);

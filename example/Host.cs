@@ -12,6 +12,8 @@ public static class Host
     public static void Register()
     {
         Loop.Scene(0, BuildScene.Build);
+        Loop.Scene(3, WebScene.Build);
+        Loop.Scene(6, EventsScene.Build);
         Loop.Order(typeof(Date), -1);
     }
 

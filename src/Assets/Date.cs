@@ -516,7 +516,7 @@ public class Date : MonoBehaviour
                 break;
         }
 
-        int[] monthEvents = new int[monthExample[month] + 1];
+        int[] monthEvents = new int[Days.Length];
         for (int i = 1; i < DaysC.Length; i++)
         {
 
