@@ -1,8 +1,11 @@
 using System;
 using System.IO;
+using System.Reflection;
+using CompleteProject;
 using UnityEngine;
+using UnityEngine.Purchasing;
 
-// A fresh start of the player for each test: its own save folder, no objects, no AllItems yet.
+// A fresh start of the player for each test: its own save folder, no objects, no AllItems or store connection yet, billing unpaid.
 public static class Fresh
 {
     public static string Start()
@@ -18,5 +21,7 @@ public static class Fresh
         Loop.Reset();
         Application.persistentDataPath = folder;
         AllItems.instance = null;
+        typeof(IAPManager).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        UnityPurchasing.Paid = false;
     }
 }
