@@ -15,6 +15,7 @@ public static class Host
         Loop.Scene(3, WebScene.Build);
         Loop.Scene(4, EshopScene.Build);
         Loop.Scene(6, EventsScene.Build);
+        Loop.Scene(PartTestScene.Index, PartTestScene.Build);
         Loop.Order(typeof(Date), -1);
     }
 
