@@ -245,7 +245,7 @@ public static class BuildScene
     }
 
     // The menu: child 0 its container, whose child 1 is the Benchmark entry.
-    static Dropdown1 Menu(Transform parent)
+    public static Dropdown1 Menu(Transform parent)
     {
         Dropdown1 menu = Ui.Add<Dropdown1>("Menu", parent);
         Transform container = Ui.Make("Container", menu.transform).transform;
