@@ -12,6 +12,7 @@ public static class Host
     public static void Register()
     {
         Loop.Scene(0, BuildScene.Build);
+        Loop.Scene(1, StoreScene.Build);
         Loop.Scene(3, WebScene.Build);
         Loop.Scene(4, EshopScene.Build);
         Loop.Scene(6, EventsScene.Build);
