@@ -17,7 +17,8 @@ public static class BuildScene
         InventoryRestrictions invRestr = Ui.Add<InventoryRestrictions>("InventoryRestrictions", canvas);
         invRestr.InventoryScript = inventory;
 
-        inventory.ItemWindows = Enumerable.Range(0, 7).Select(i => ItemWindow("ItemWindow" + i, canvas)).ToArray();
+        GameObject[] itemWindows = Enumerable.Range(0, 7).Select(i => ItemWindow("ItemWindow" + i, canvas)).ToArray();
+        inventory.ItemWindows = itemWindows.Concat(Enumerable.Repeat(itemWindows[1], 5)).ToArray();
         inventory.ButtonPref = ItemButton();
         inventory.UIScript = ui;
         inventory.InvRestr = invRestr;
@@ -35,7 +36,7 @@ public static class BuildScene
             slots[pc] = Enumerable.Range(0, 12).Select(i => Slot(i, slotParents[pc].transform)).ToArray();
             PCRestrictions restr = slotParents[pc].AddComponent<PCRestrictions>();
             restr.SlotsInfo = slots[pc].Select(s => s.GetComponent<SlotInfo>()).ToArray();
-            restr.AdditionalRAMSlots = slots[pc].Skip(7).ToArray();
+            restr.AdditionalRAMSlots = slots[pc].Skip(7).Select(Ui.Hidden).ToArray();
             inventory.PCRestr[pc] = restr;
         }
         inventory.PCSlots0 = slots[0];
@@ -93,7 +94,7 @@ public static class BuildScene
         ui.PCRMoveScale = pcPictures;
         ui.PCPanelMove = Enumerable.Range(0, 3).Select(i => Ui.ScaleWindow("PC" + i + "Panel", canvas)).ToArray();
         ui.PCSlotsParents = slotParents;
-        ui.ItemWindows = inventory.ItemWindows;
+        ui.ItemWindows = itemWindows;
         ui.PCSlotMover = inventory.AllPCSlotMover.GetComponent<MoveTowards>();
         ui.PartSpecsWindowAnim = specs.GetComponent<MoveTowards>();
         ui.CompareSpecsWindowAnim = Ui.Window<MoveTowards>("CompareSpecs", canvas);

@@ -177,6 +177,8 @@ public class AllItems : MonoBehaviour {
         bool[] enchanteds = new bool[0];
 
         for (int i = 0; i < ItemsInInventory.Count; i++) {
+            tdps = new int[0];
+            enchanteds = new bool[0];
             switch (i) {
                 case 0:
                     amount = PlayerPrefs.GetInt("GPUCount");

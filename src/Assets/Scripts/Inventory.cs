@@ -53,6 +53,7 @@ public class Inventory : MonoBehaviour
                         int index = AllItems.instance.ItemsInSlots[i][j].index;
                         AllItems.instance.ItemsInSlots[i][j] = null;
                         Item item = Instantiate(AllItems.instance.allItems[type][index-1]);
+                        item.GetNewerPrice();
                         item.boughtPrice = item.currentPrice;
                         AllItems.instance.ItemsInInventory[type].Add(item);
                     } else
@@ -133,22 +134,24 @@ public class Inventory : MonoBehaviour
     public void ReplacePartInSlot(GameObject ItemButton)
     {
         Item item = ItemButton.transform.GetChild(1).GetComponent<ItemFrame>().item;
-        Item oldSlotItem = PCSlots[selectedPC][item.type].transform.GetChild(0).GetComponent<ItemFrame>().item;
-        PCSlots[selectedPC][item.type].transform.GetChild(0).GetComponent<ItemFrame>().item = item;        
-        PCSlots[selectedPC][item.type].transform.GetChild(0).GetComponent<ItemFrame>().Recheck();
-        PCSlots[selectedPC][item.type].transform.GetChild(0).GetComponent<DeactivateSelf>().Recheck();
+        Item oldSlotItem = PCSlots[selectedPC][selectedSlot].transform.GetChild(0).GetComponent<ItemFrame>().item;
+        PCSlots[selectedPC][selectedSlot].transform.GetChild(0).GetComponent<ItemFrame>().item = item;        
+        PCSlots[selectedPC][selectedSlot].transform.GetChild(0).GetComponent<ItemFrame>().Recheck();
+        PCSlots[selectedPC][selectedSlot].transform.GetChild(0).GetComponent<DeactivateSelf>().Recheck();
         ItemButton.transform.GetChild(1).GetComponent<ItemFrame>().item = oldSlotItem;
         ItemButton.transform.GetChild(1).GetComponent<ItemFrame>().Recheck();
 
         AllItems.instance.ItemsInInventory[item.type].Remove(item);
         AllItems.instance.ItemsInInventory[item.type].Add(oldSlotItem);
-        AllItems.instance.ItemsInSlots[selectedPC][item.type] = item;
+        AllItems.instance.ItemsInSlots[selectedPC][selectedSlot] = item;
 
         SyncPC(selectedPC);
         PCRestr[selectedPC].Recheck();
         AllItems.instance.SaveItemSlots();
         AllItems.instance.SaveItemInventory();
         InvRestr.Recheck(selectedPC);
+        PCRepr.RemovedPartFromPC(oldSlotItem, selectedSlot, selectedPC);
+        PCRepr.AddedPartToPC(item, selectedSlot, selectedPC);
     }
 
     public void RemovePartFromSlot(GameObject ItemButton) {
@@ -275,6 +278,7 @@ public class Inventory : MonoBehaviour
             {
                 if (AllItems.instance.ItemsInSlots[i][j] != null && AllItems.instance.ItemsInSlots[i][j].type != -1)
                 {
+                    PCSlots[i][j].SetActive(true);
                     ItemFrame temp = PCSlots[i][j].transform.GetChild(0).GetComponent<ItemFrame>();
                     temp.item = AllItems.instance.ItemsInSlots[i][j];
                     temp.Recheck();

@@ -59,6 +59,9 @@ public class SellManager : MonoBehaviour {
                 income = item.currentPrice * 0.5;
                 income = Mathf.Round((float)income*100f)/100f;
             }
+        } else {
+            income = item.currentPrice * 0.5;
+            income = Mathf.Round((float)income*100f)/100f;
         }
         moneyYouGetForSelling.text = "You will get: " + income + " $";
         marketPricetxt.text = "Market price: " + item.currentPrice + " $";
@@ -76,6 +79,7 @@ public class SellManager : MonoBehaviour {
             ItemFrame.GetComponent<DeactivateSelf>().Recheck();
             AllItems.instance.SaveItemSlots();
         } else {
+            InvScript.ItemButtons[ItemFrame.item.type].Remove(ItemFrame.transform.parent.gameObject);
             AllItems.instance.ItemsInInventory[ItemFrame.item.type].Remove(ItemFrame.item);
 
             Destroy(ItemFrame.gameObject.transform.parent.gameObject);
