@@ -17,7 +17,8 @@ public static class BuildScene
         InventoryRestrictions invRestr = Ui.Add<InventoryRestrictions>("InventoryRestrictions", canvas);
         invRestr.InventoryScript = inventory;
 
-        inventory.ItemWindows = Enumerable.Range(0, 7).Select(i => ItemWindow("ItemWindow" + i, canvas)).ToArray();
+        GameObject[] itemWindows = Enumerable.Range(0, 7).Select(i => ItemWindow("ItemWindow" + i, canvas)).ToArray();
+        inventory.ItemWindows = itemWindows.Concat(Enumerable.Repeat(itemWindows[1], 5)).ToArray();
         inventory.ButtonPref = ItemButton();
         inventory.UIScript = ui;
         inventory.InvRestr = invRestr;
@@ -35,7 +36,7 @@ public static class BuildScene
             slots[pc] = Enumerable.Range(0, 12).Select(i => Slot(i, slotParents[pc].transform)).ToArray();
             PCRestrictions restr = slotParents[pc].AddComponent<PCRestrictions>();
             restr.SlotsInfo = slots[pc].Select(s => s.GetComponent<SlotInfo>()).ToArray();
-            restr.AdditionalRAMSlots = slots[pc].Skip(7).ToArray();
+            restr.AdditionalRAMSlots = slots[pc].Skip(7).Select(Ui.Hidden).ToArray();
             inventory.PCRestr[pc] = restr;
         }
         inventory.PCSlots0 = slots[0];
@@ -93,7 +94,7 @@ public static class BuildScene
         ui.PCRMoveScale = pcPictures;
         ui.PCPanelMove = Enumerable.Range(0, 3).Select(i => Ui.ScaleWindow("PC" + i + "Panel", canvas)).ToArray();
         ui.PCSlotsParents = slotParents;
-        ui.ItemWindows = inventory.ItemWindows;
+        ui.ItemWindows = itemWindows;
         ui.PCSlotMover = inventory.AllPCSlotMover.GetComponent<MoveTowards>();
         ui.PartSpecsWindowAnim = specs.GetComponent<MoveTowards>();
         ui.CompareSpecsWindowAnim = Ui.Window<MoveTowards>("CompareSpecs", canvas);
@@ -245,7 +246,7 @@ public static class BuildScene
     }
 
     // The menu: child 0 its container, whose child 1 is the Benchmark entry.
-    static Dropdown1 Menu(Transform parent)
+    public static Dropdown1 Menu(Transform parent)
     {
         Dropdown1 menu = Ui.Add<Dropdown1>("Menu", parent);
         Transform container = Ui.Make("Container", menu.transform).transform;
@@ -272,7 +273,8 @@ public static class BuildScene
         date.monthExample = new[] { 0, 31, 28, 31, 30, 31, 30, 31, 31, 30, 31, 30, 31 };
         date.BenchLogo = Enumerable.Range(0, 24).Select(i => new Sprite("BenchLogo" + i)).ToArray();
         xyScaleAnim calendar = Ui.ScaleWindow("Calendar", parent);
-        date.Calendar = calendar.gameObject;
+        date.Calendar = Ui.Hidden(calendar.gameObject);
+        calendar.transform.localScale = new Vector3(0, 0, 1);
         Ui.Make("Days", calendar.transform);
         Ui.Text("Year", calendar.transform);
         Ui.Text("Month", calendar.transform);

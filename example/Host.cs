@@ -12,7 +12,12 @@ public static class Host
     public static void Register()
     {
         Loop.Scene(0, BuildScene.Build);
+        Loop.Scene(1, StoreScene.Build);
+        Loop.Scene(3, WebScene.Build);
+        Loop.Scene(4, EshopScene.Build);
         Loop.Scene(5, EmailScene.Build);
+        Loop.Scene(6, EventsScene.Build);
+        Loop.Scene(PartTestScene.Index, PartTestScene.Build);
         Loop.Order(typeof(Date), -1);
     }
 

@@ -25,7 +25,7 @@ public class EmailTests
         return folder;
     }
 
-    // Queues customers' mails as Date.NextDay does.
+    // Queues customers' mails as Date.NextDay does, without waiting for them.
     static void QueueMails(int count)
     {
         PlayerPrefs.SetInt("ungeneratedLetters", count);
@@ -36,8 +36,10 @@ public class EmailTests
     public void AQueuedMailBecomesALetterThatIsReadCheckedSoldAndDeleted()
     {
         string folder = StartWithAPC(1);
-        QueueMails(1);
-        Host.Find<Date>("Date").PressedOnUnredMail();
+        Date date = Host.Find<Date>("Date");
+        for (int i = 0; i < 100 && PlayerPrefs.GetInt("ungeneratedLetters") == 0; i++) date.NextDay();
+        System.DateTime today = System.DateTime.Parse(date.yearText.text);
+        date.PressedOnUnredMail();
         Play.Frames(2);
 
         SpawnLetters letters = Letters;
@@ -53,7 +55,7 @@ public class EmailTests
         Assert.Equal(mail.message, LetterContent.GetChild(0).GetComponent<Text>().text);
         Assert.Equal("I will pay: " + mail.reward + " $", letters.rewardtxt.text);
         Assert.Equal("Minimum benchmark score: " + mail.minBench, letters.minBenchtxt.text);
-        Assert.InRange(mail.until, "2009-01-08", "2009-02-01");
+        Assert.InRange(mail.until, today.AddDays(7).ToString("yyyy-MM-dd"), today.AddDays(31).ToString("yyyy-MM-dd"));
         Assert.Equal("I need it untill: " + mail.until, letters.untiltxt.text);
         Assert.Equal(mail.moreRequests1 != 0, letters.MoreRequests1txt.transform.parent.gameObject.activeSelf);
         Assert.Equal(letters.ReadColor, mail.GetComponent<Image>().color);
