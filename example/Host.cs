@@ -12,6 +12,7 @@ public static class Host
     public static void Register()
     {
         Loop.Scene(0, BuildScene.Build);
+        Loop.Scene(2, BenchmarkScene.Build);
         Loop.Order(typeof(Date), -1);
     }
 

@@ -28,16 +28,17 @@ public class MiniGameHandler2 : MonoBehaviour, IPointerDownHandler
 
     void Update()
     {
-        if (playing)
+        if (!playing)
         {
-            timeLeft -= Time.deltaTime;
-            if (timeLeft <= 0)
-            {
-                playing = false;
-                BenchmarkScript.BoostScore = score;
-                gameObject.SetActive(false);
-                BenchmarkScript.BoostFinished(0);
-            }
+            StartMiniGame();
+        }
+        timeLeft -= Time.deltaTime;
+        if (timeLeft <= 0)
+        {
+            playing = false;
+            BenchmarkScript.BoostScore = score;
+            gameObject.SetActive(false);
+            BenchmarkScript.BoostFinished(0);
         }
     }
 }
