@@ -80,11 +80,7 @@ public static class BenchmarkScene
         ads.AdNotLoaded = Ui.Hidden(Ui.Make("AdNotLoaded", canvas));
         bench.AdManagerScript = ads;
 
-        Dropdown1 menu = Ui.Add<Dropdown1>("Menu", canvas);
-        Transform container = Ui.Make("Container", menu.transform).transform;
-        container.localScale = new Vector3(1, 0, 1);
-        foreach (string entry in new[] { "Build", "Benchmark" }) Ui.Add<Button>(entry, container);
-        menu.SwooshSound = Ui.Sound(menu.transform);
+        BuildScene.Menu(canvas);
     }
 
     static InfoTextAnim Window(string name, Transform parent)
