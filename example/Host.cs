@@ -13,6 +13,7 @@ public static class Host
     {
         Loop.Scene(0, BuildScene.Build);
         Loop.Scene(1, StoreScene.Build);
+        Loop.Scene(2, BenchmarkScene.Build);
         Loop.Scene(3, WebScene.Build);
         Loop.Scene(4, EshopScene.Build);
         Loop.Scene(5, EmailScene.Build);
