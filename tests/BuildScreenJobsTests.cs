@@ -321,7 +321,7 @@ public class BuildSlipsTests
         Play.Start(None, new[] { 1, 2, 1 }, new[] { 2 }, None, new[] { 1 }, None, new[] { 1 });
         Assert.Equal(400, AllItems.instance.ItemsInInventory[4][0].power);
         Play.UI.PCSelected(0);
-        Assert.False(new[] { 7, 8, 9, 10, 11 }.Any(s => Play.Slot(0, s).activeSelf));
+        Assert.All(new[] { 7, 8, 9, 10, 11 }, s => Assert.False(Play.Slot(0, s).activeSelf));
         Play.Insert(6, 6, 1);
         Play.Insert(2, 2, 2);
         Play.Insert(1, 1, 1);

@@ -30,13 +30,6 @@ public class CalendarTests
 
     static bool BenchmarkOpen { get { return Menu.transform.GetChild(0).GetChild(1).GetComponent<Button>().interactable; } }
 
-    // The scenes that other builders make: only their build index is looked at here; scene 1 holds the menu.
-    static void Elsewhere()
-    {
-        Loop.Scene(1, () => BuildScene.Menu(new GameObject("Canvas").transform));
-        foreach (int scene in new[] { 2, 4, 5 }) Loop.Scene(scene, () => { });
-    }
-
     static void StartOn(string folder, int year, int month, int day)
     {
         PlayerPrefs.SetInt("year", year);
@@ -49,7 +42,6 @@ public class CalendarTests
     public void CalendarShowsTheMonthMovesOnQueuesMailAndOpensIt()
     {
         Play.Start();
-        Elsewhere();
         Assert.Equal("2009-01-01", Date.yearText.text);
         Transform calendar = Date.Calendar.transform;
         Assert.Equal("2009", calendar.GetChild(1).GetComponent<Text>().text);
@@ -150,7 +142,6 @@ public class CalendarTests
     public void MenuOpensClosesAndLoadsTheScenesExitsLoadTheirs()
     {
         Play.Start();
-        Elsewhere();
         Transform container = Menu.transform.GetChild(0);
         Menu.Open();
         Play.Frames(30);
