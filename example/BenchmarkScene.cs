@@ -155,16 +155,11 @@ public static class BenchmarkScene
         pc.CaseH = Ui.Image("CaseH", pc.transform);
         pc.CaseP = Ui.Image("CaseP", pc.transform);
         pc.Motherboard = Ui.Image("Motherboard", pc.transform);
-        pc.CPUSockets = Images("CPU", 10, pc.transform);
-        pc.SocketsUP = Images("SocketUp", 5, pc.transform);
-        pc.RAMs = Images("RAMs", 4, pc.transform);
-        foreach (GameObject group in pc.RAMs) Images("RAM", 6, group.transform);
-        pc.GPUs = Images("GPU", 2, pc.transform);
+        pc.CPUSockets = Ui.Images("CPU", 10, pc.transform);
+        pc.SocketsUP = Ui.Images("SocketUp", 5, pc.transform);
+        pc.RAMs = Ui.Images("RAMs", 4, pc.transform);
+        foreach (GameObject group in pc.RAMs) Ui.Images("RAM", 6, group.transform);
+        pc.GPUs = Ui.Images("GPU", 2, pc.transform);
         return pc;
-    }
-
-    static GameObject[] Images(string name, int count, Transform parent)
-    {
-        return Enumerable.Range(0, count).Select(i => Ui.Hidden(Ui.Image(name + i, parent).gameObject)).ToArray();
     }
 }

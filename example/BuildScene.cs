@@ -182,19 +182,19 @@ public static class BuildScene
     // The pictured parts of one PC, as RepresentPC reads them.
     static void Picture(RepresentPC represent, int pc, Transform parent)
     {
-        GameObject[] parts = Images("Part", 15, parent);
+        GameObject[] parts = Ui.Images("Part", 15, parent);
         parts[12].SetActive(true);
         foreach (GameObject side in new[] { parts[13], parts[14] })
         {
             side.SetActive(true);
             side.AddComponent<DeactivateSelf>();
         }
-        GameObject[] cpus = Images("CPU", 9, parent);
-        GameObject[] sockets = Images("Socket", 4, parent);
-        GameObject[] rams = Images("RAMs", 4, parent);
-        foreach (GameObject group in rams) Images("RAM", 6, group.transform).ToList().ForEach(r => r.SetActive(true));
-        GameObject[] gpus = Images("GPU", 2, parent);
-        GameObject[] datas = Images("DATA", 3, parent);
+        GameObject[] cpus = Ui.Images("CPU", 9, parent);
+        GameObject[] sockets = Ui.Images("Socket", 4, parent);
+        GameObject[] rams = Ui.Images("RAMs", 4, parent);
+        foreach (GameObject group in rams) Ui.Images("RAM", 6, group.transform).ToList().ForEach(r => r.SetActive(true));
+        GameObject[] gpus = Ui.Images("GPU", 2, parent);
+        GameObject[] datas = Ui.Images("DATA", 3, parent);
         switch (pc)
         {
             case 0:
@@ -210,11 +210,6 @@ public static class BuildScene
                 represent.InsertedRAMs3 = rams; represent.InsertedGPUs3 = gpus; represent.InsertedDATAs3 = datas;
                 break;
         }
-    }
-
-    static GameObject[] Images(string name, int count, Transform parent)
-    {
-        return Enumerable.Range(0, count).Select(i => Ui.Hidden(Ui.Image(name + i, parent).gameObject)).ToArray();
     }
 
     static SpecsManager SpecsWindow(Transform parent)

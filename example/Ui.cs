@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -24,6 +25,12 @@ public static class Ui
     public static Image Image(string name, Transform parent)
     {
         return Add<Image>(name, parent);
+    }
+
+    // Hidden pictures named name0, name1, ...
+    public static GameObject[] Images(string name, int count, Transform parent)
+    {
+        return Enumerable.Range(0, count).Select(i => Hidden(Image(name + i, parent).gameObject)).ToArray();
     }
 
     public static GameObject Hidden(GameObject go)
