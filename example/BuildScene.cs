@@ -76,8 +76,12 @@ public static class BuildScene
         overclock.RedColor = Color.red;
 
         Dropdown1 menu = Menu(canvas);
-        RecheckPackagesScript packages = Ui.Hidden(Ui.Make("Packages", canvas)).AddComponent<RecheckPackagesScript>();
-        packages.CrateCountTxt = Ui.Text("Count", packages.transform);
+        UnboxManager unbox = Ui.Add<UnboxManager>("UnboxManager", canvas);
+        unbox.InventoryScript = inventory;
+        unbox.UnboxIcon = Ui.Make("UnboxIcon", canvas);
+        unbox.CrateCountTxt = Ui.Text("CrateCount", unbox.UnboxIcon.transform);
+        RecheckPackagesScript packages = unbox.UnboxIcon.AddComponent<RecheckPackagesScript>();
+        packages.CrateCountTxt = unbox.CrateCountTxt;
         Date date = Calendar(canvas, menu, packages);
 
         SellManager sell = Ui.Add<SellManager>("SellManager", canvas);
@@ -106,10 +110,6 @@ public static class BuildScene
         ui.LoadBackupConfirm = Ui.Hidden(Ui.Make("LoadBackupConfirm", canvas));
         ui.LoadBackupTxt = Ui.Text("LoadBackupText", canvas);
 
-        UnboxManager unbox = Ui.Add<UnboxManager>("UnboxManager", canvas);
-        unbox.InventoryScript = inventory;
-        unbox.UnboxIcon = Ui.Make("UnboxIcon", canvas);
-        unbox.CrateCountTxt = Ui.Text("CrateCount", unbox.UnboxIcon.transform);
         unbox.BoxAnim = Ui.Hidden(Ui.Make("Box", canvas)).AddComponent<Animator>();
         Ui.Text("CheapName", unbox.BoxAnim.transform);
         Ui.Text("DearName", unbox.BoxAnim.transform);

@@ -40,6 +40,9 @@ public static class EmailScene
         letters.RedColor = Color.red;
         letters.GreenColor = Color.green;
         letters.BlackColor = Color.black;
+
+        Ui.Add<Exit>("Exit", canvas);
+        Ui.Image("Home", canvas).gameObject.AddComponent<Button>();
     }
 
     // A letter in the list: its background, child 0 the heading.

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using GoogleMobileAds.Api;
 using UnityEngine;
@@ -155,12 +156,23 @@ public class BenchmarkTests
     [Fact]
     public void TheChosenPCQualifiesDoesNotWorkOrCostsTooMuch()
     {
-        Benchmark bench = OpenOnEventDay(0);
+        Benchmark bench = OpenOnEventDay(1);
+        bench.ContinueFromWelcomeWindow();
+        bench.BackFromBoost();
         bench.PCChooseDropdown.value = 1;
         bench.PCChanged();
         Assert.Equal("Your PC doesn't work", bench.YouQualify.text);
         Assert.False(bench.CONTINUE.interactable);
         Assert.Equal("Empty", bench.RepresentPCScript.Motherboard.sprite.name);
+
+        // The second PC: the first one's parts without its extra RAM stick.
+        List<Item> second = new List<Item>(AllItems.instance.ItemsInSlots[0]);
+        second[7] = null;
+        AllItems.instance.ItemsInSlots[1] = second;
+        bench.PCChanged();
+        bench.ContinueFromWelcomeWindow();
+        bench.SkipBoost();
+        Assert.Equal(5414 + 2588 + 3332 + 102, bench.Score);
 
         bench = Reload(1, 300);
         Assert.Equal("You qualify", bench.YouQualify.text);

@@ -40,7 +40,10 @@ public class OverclockTests
         oc.OCAmmount.text = "2305";
         oc.OnOverclockValueWritten();
         Assert.Equal("96 W", oc.OCTDPtxt.text);
+        int power = PlayerPrefs.GetInt("BuildPower0") - Play.InSlot(0, 5).power;
         oc.ConfirmOverclock();
+        Assert.Equal("Build Power: " + (power + 96), Play.Inventory.BuildPowerTxt.text);
+        Assert.Equal(power + 96, PlayerPrefs.GetInt("BuildPower0"));
         CPU cpu = (CPU)Play.InSlot(0, 5);
         Assert.Equal(2.305, cpu.ClockSpeed);
         Assert.Equal(96, cpu.power);
@@ -126,6 +129,10 @@ public class SellTests
         sell.ConfirmSellFromSlot();
         Assert.Equal("1049$", cash.cashText.text);
         Assert.Null(Play.InSlot(0, 6));
+        Assert.Equal("Build Budget: 0", Play.Inventory.BuildBudgetTxt.text);
+        Assert.Equal(0, PlayerPrefs.GetInt("BuildBudget0"));
+        Assert.False(Play.Slot(0, 2).GetComponent<SlotInfo>().interactable);
+        Assert.Same(Play.Inventory.PCRepr.EmptyCase, Play.Inventory.PCRepr.PCOneParts[12].GetComponent<Image>().sprite);
 
         Play.UI.SlotSelected(Play.Slot(0, 5));
         GameObject cpu = Play.Button(5, 2);

@@ -89,7 +89,7 @@ public class CalendarTests
         Item part = UnityEngine.Object.Instantiate(AllItems.instance.allItems[0][0]);
         part.shipmentTime = 2;
         AllItems.instance.ItemsInShippment.Add(part);
-        GameObject packages = Date.RecheckPackages.gameObject;
+        GameObject packages = Host.Find<UnboxManager>("UnboxManager").UnboxIcon;
 
         Date.NextDay();
         Assert.Equal("Shipment will come in: 1 days", Date.ShipmentText.text);
@@ -100,7 +100,7 @@ public class CalendarTests
         Assert.Empty(AllItems.instance.ItemsInShippment);
         Assert.False(Date.ShipmentText.transform.parent.gameObject.activeSelf);
         Assert.True(packages.activeSelf);
-        Assert.Equal("1", Date.RecheckPackages.CrateCountTxt.text);
+        Assert.Contains("Crates: 1", Host.BuildScreen());
 
         for (int day = 4; day <= 7; day++) Date.NextDay();
         Assert.False(PlayerPrefsX.GetBool("GenerateNewParts"));

@@ -81,6 +81,10 @@ public class EmailTests
         Assert.False(Letters.SellPC.activeSelf);
         Letter(0).DeleteLetter();
         Assert.Equal("0", Letters.maxLetters.text);
+
+        Host.Find<Exit>("Exit").Main(GameObject.Find("Home"));
+        Play.Frames(1);
+        Assert.Equal(0, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
     }
 
     // Saves letters as SaveLetterInfo does, each { minimum score, VRAM, CPU clock, storage, due year, month, day }.

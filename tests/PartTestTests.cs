@@ -86,13 +86,23 @@ public class PartTestTests
         int[] scores = rows.Select(r => int.Parse(Cell(r, 6))).ToArray();
         Assert.Equal(scores.OrderBy(s => s), scores);
         Assert.Equal(Enumerable.Range(1, 7).Select(i => i.ToString()), rows.Select(r => Cell(r, 5)));
+        Assert.NotEqual(table.ItemPrefs.CPUPrefabs.Skip(1).Select(p => p.name), rows.Select(r => Cell(r, 2)));
 
-        Open();
-        table.Generate();
+        // The catalogue is in release order; the date sort restores it after the score sort, RAM too.
         Choose("SortType", 0);
         table.OnSortPressed();
         rows = Rows();
-        Assert.Equal(table.ItemPrefs.GPUPrefabs.Skip(1).Select(p => p.name), rows.Select(r => Cell(r, 2)));
+        Assert.Equal(table.ItemPrefs.CPUPrefabs.Skip(1).Select(p => p.name), rows.Select(r => Cell(r, 2)));
         Assert.Equal(Enumerable.Range(1, 7).Select(i => i.ToString()), rows.Select(r => Cell(r, 5)));
+
+        Open();
+        Choose("Category", 2);
+        table.Generate();
+        Choose("SortType", 1);
+        table.OnSortPressed();
+        Assert.NotEqual(table.ItemPrefs.RAMPrefabs.Skip(1).Select(p => p.name), Rows().Select(r => Cell(r, 2)));
+        Choose("SortType", 0);
+        table.OnSortPressed();
+        Assert.Equal(table.ItemPrefs.RAMPrefabs.Skip(1).Select(p => p.name), Rows().Select(r => Cell(r, 2)));
     }
 }

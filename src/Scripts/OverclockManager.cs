@@ -235,6 +235,7 @@ public class OverclockManager : MonoBehaviour
                     break;
             }
             AllItems.instance.SaveItemSlots();
+            InventoryScript.SyncPC(InventoryScript.selectedPC);
             WonOverclock.gameObject.SetActive(true);
             PartSpecsScript.PartSpecs(InventoryScript.PCSlots[InventoryScript.selectedPC][InventoryScript.selectedSlot]);
         }

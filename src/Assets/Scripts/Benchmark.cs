@@ -544,6 +544,7 @@ public class Benchmark : MonoBehaviour {
                         break;
                 }
             }
+            else SlotFull[slot] = false;
         }
     }
 

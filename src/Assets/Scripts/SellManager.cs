@@ -73,11 +73,7 @@ public class SellManager : MonoBehaviour {
         PlayerPrefs.SetFloat("money", (float)CashScript.cash);
         CashScript.RefreshCash();
         if (SellingFromSlot) {
-            AllItems.instance.ItemsInSlots[InvScript.selectedPC][InvScript.selectedSlot] = null;
-            ItemFrame.item = null;
-            ItemFrame.Recheck();
-            ItemFrame.GetComponent<DeactivateSelf>().Recheck();
-            AllItems.instance.SaveItemSlots();
+            InvScript.DeletePartFromSlot(InvScript.selectedSlot);
         } else {
             InvScript.ItemButtons[ItemFrame.item.type].Remove(ItemFrame.transform.parent.gameObject);
             AllItems.instance.ItemsInInventory[ItemFrame.item.type].Remove(ItemFrame.item);

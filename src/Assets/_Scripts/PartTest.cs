@@ -38,6 +38,7 @@ public class PartTest : MonoBehaviour
                     {
                         GameObject spawnedItem = Instantiate(ItemPrefab, content.transform);
                         ListItems[i] = spawnedItem;
+                        spawnedItem.name = i.ToString();
                         Image img = spawnedItem.transform.GetChild(1).GetComponent<Image>();
                         Text itemName = spawnedItem.transform.GetChild(2).GetComponent<Text>();
                         Text itemPrice = spawnedItem.transform.GetChild(3).GetComponent<Text>();
@@ -75,6 +76,7 @@ public class PartTest : MonoBehaviour
                     {
                         GameObject spawnedItem = Instantiate(ItemPrefab1, content.transform);
                         ListItems[i] = spawnedItem;
+                        spawnedItem.name = i.ToString();
                         Image img = spawnedItem.transform.GetChild(1).GetComponent<Image>();
                         Text itemName = spawnedItem.transform.GetChild(2).GetComponent<Text>();
                         Text itemPrice = spawnedItem.transform.GetChild(3).GetComponent<Text>();
@@ -111,6 +113,7 @@ public class PartTest : MonoBehaviour
                     {
                         GameObject spawnedItem = Instantiate(ItemPrefab2, content.transform);
                         ListItems[i] = spawnedItem;
+                        spawnedItem.name = i.ToString();
                         Image img = spawnedItem.transform.GetChild(1).GetComponent<Image>();
                         Text itemName = spawnedItem.transform.GetChild(2).GetComponent<Text>();
                         Text itemPrice = spawnedItem.transform.GetChild(3).GetComponent<Text>();
@@ -146,20 +149,28 @@ public class PartTest : MonoBehaviour
         int[] sortByRelease = new int[ListItems.Length];
         for (int i = 1; i < ListItems.Length; i++)
         {
+            int index = int.Parse(ListItems[i].name);
             switch (category)
             {
                 case 0:
                     {
-                        sortByRelease[i] = ItemPrefs.GPUPrefabs[i].GetComponent<ReleaseDate>().day;
-                        sortByRelease[i] += ItemPrefs.GPUPrefabs[i].GetComponent<ReleaseDate>().month * 100;
-                        sortByRelease[i] += ItemPrefs.GPUPrefabs[i].GetComponent<ReleaseDate>().year * 10000;
+                        sortByRelease[i] = ItemPrefs.GPUPrefabs[index].GetComponent<ReleaseDate>().day;
+                        sortByRelease[i] += ItemPrefs.GPUPrefabs[index].GetComponent<ReleaseDate>().month * 100;
+                        sortByRelease[i] += ItemPrefs.GPUPrefabs[index].GetComponent<ReleaseDate>().year * 10000;
                         break;
                     }
                 case 1:
                     {
-                        sortByRelease[i] = ItemPrefs.CPUPrefabs[i].GetComponent<ReleaseDate>().day;
-                        sortByRelease[i] += ItemPrefs.CPUPrefabs[i].GetComponent<ReleaseDate>().month * 100;
-                        sortByRelease[i] += ItemPrefs.CPUPrefabs[i].GetComponent<ReleaseDate>().year * 10000;
+                        sortByRelease[i] = ItemPrefs.CPUPrefabs[index].GetComponent<ReleaseDate>().day;
+                        sortByRelease[i] += ItemPrefs.CPUPrefabs[index].GetComponent<ReleaseDate>().month * 100;
+                        sortByRelease[i] += ItemPrefs.CPUPrefabs[index].GetComponent<ReleaseDate>().year * 10000;
+                        break;
+                    }
+                case 2:
+                    {
+                        sortByRelease[i] = ItemPrefs.RAMPrefabs[index].GetComponent<ReleaseDate>().day;
+                        sortByRelease[i] += ItemPrefs.RAMPrefabs[index].GetComponent<ReleaseDate>().month * 100;
+                        sortByRelease[i] += ItemPrefs.RAMPrefabs[index].GetComponent<ReleaseDate>().year * 10000;
                         break;
                     }
             }
