@@ -76,6 +76,6 @@ public class AdManager : MonoBehaviour
 	}
     public void HandleRewardBasedVideoFailedToLoad(object sender, EventArgs args)
     {
-        ShowRewardBasedAd();
+        AdNotLoaded.SetActive(true);
     }
 }

@@ -51,7 +51,7 @@ public class xyScaleAnim : MonoBehaviour {
 		}
         if (!isOpen)
         {
-            if (container.localScale.y <= 0.05)
+            if ((scaleY ? container.localScale.y : container.localScale.x) <= 0.05)
             {
                 gameObject.SetActive(false);
 				move = false;

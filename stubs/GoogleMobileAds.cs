@@ -1,5 +1,6 @@
 // Stand-in for the Google Mobile Ads service (GoogleMobileAds.Api): no ad network, no video. A loaded
 // ad "shows" at once; its events arrive on a later frame, as the real service's callbacks do.
+// Offline (set only by a test's own call) makes every load fail, as on a device without a connection.
 using System;
 using UnityEngine;
 
@@ -21,6 +22,8 @@ namespace GoogleMobileAds.Api
         static RewardBasedVideoAd instance;
         bool loaded;
 
+        public static bool Offline;
+
         public static RewardBasedVideoAd Instance { get { return instance ?? (instance = new RewardBasedVideoAd()); } }
 
         public event EventHandler<EventArgs> OnAdFailedToLoad;
@@ -28,7 +31,11 @@ namespace GoogleMobileAds.Api
         public event EventHandler<Reward> OnAdRewarded;
         public event EventHandler<EventArgs> OnAdClosed;
 
-        public void LoadAd(AdRequest request, string adUnitId) { loaded = true; }
+        public void LoadAd(AdRequest request, string adUnitId)
+        {
+            if (Offline) Loop.Later(() => OnAdFailedToLoad?.Invoke(this, EventArgs.Empty));
+            else loaded = true;
+        }
 
         public bool IsLoaded() { return loaded; }
 

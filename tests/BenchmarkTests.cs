@@ -165,14 +165,16 @@ public class BenchmarkTests
         Assert.False(bench.CONTINUE.interactable);
         Assert.Equal("Empty", bench.RepresentPCScript.Motherboard.sprite.name);
 
-        // The second PC: the first one's parts without its extra RAM stick.
+        // The second PC: the first one's parts with a Tesla GPU (GPU 1) and RAM only in the extra slot.
         List<Item> second = new List<Item>(AllItems.instance.ItemsInSlots[0]);
-        second[7] = null;
+        second[0] = AllItems.instance.allItems[0][0];
+        second[1] = null;
         AllItems.instance.ItemsInSlots[1] = second;
         bench.PCChanged();
         bench.ContinueFromWelcomeWindow();
         bench.SkipBoost();
-        Assert.Equal(5414 + 2588 + 3332 + 102, bench.Score);
+        // GPU 1: (540 * 4 * 1.3 + 32 * 3 * 4.4 + 22 * 11 * 1.5) / 2.
+        Assert.Equal(5414 + 1796 + 3332 + 102, bench.Score);
 
         bench = Reload(1, 300);
         Assert.Equal("You qualify", bench.YouQualify.text);
@@ -214,6 +216,20 @@ public class BenchmarkTests
         RunToTheEnd(bench);
         Assert.True(PlayerPrefsX.GetBool("NextDay"));
         Assert.InRange(bench.Sliders[0].value, bench.Score - 0.01f, bench.Score);
+
+        // A twin of the player's PC for the same budget ties and comes second: the ad pays the first place again.
+        bench = Reload(4, 200);
+        Transform mine = bench.PlaceToSpawnParts.transform;
+        for (int i = 1; i < 5; i++) bench.Opponents[i] = new Benchmark.Opponent(i) { Budget = 200 };
+        bench.Opponents[0] = new Benchmark.Opponent(0) { Budget = 200, InsertedRAMCount = 1, GPU = mine.GetComponentInChildren<GraphicsCardInfo>(),
+            CPU = mine.GetComponentInChildren<ProcessorInfo>(), RAM = mine.GetComponentInChildren<RAMInfo>(), DATA = mine.GetComponentInChildren<DATAInfo>() };
+        bench.SkipBoost();
+        Assert.Equal("Congratulations you won!!!", bench.RewardText.text);
+        RunToTheEnd(bench);
+        float money = PlayerPrefs.GetFloat("money");
+        Host.Find<AdManager>("AdManager").ShowRewardBasedAd();
+        Play.Frames(1);
+        Assert.Equal(money + 17, PlayerPrefs.GetFloat("money"));
     }
 
     // Two opponents with one more RAM score higher, one with the same PC ties (the player goes first), two have no parts.
@@ -233,6 +249,10 @@ public class BenchmarkTests
             opponent.AdditionalRAM[1] = opponent.RAM;
             opponent.InsertedRAMCount = i < 2 ? 2 : 1;
         }
+        // The last one has just an SSD (230 Mb/s) on its own SATA 1 board (200 at most).
+        ItemPrefabs prefabs = bench.ItemPrefs.GetComponent<ItemPrefabs>();
+        bench.Opponents[4].DATA = prefabs.DATAPrefabs[4].GetComponent<DATAInfo>();
+        bench.Opponents[4].Motherboard = prefabs.MOBOPrefabs[1].GetComponent<MotherboardInfo>();
         bench.SkipBoost();
 
         Assert.Equal("You are 3rd", bench.RewardText.text);
@@ -243,7 +263,7 @@ public class BenchmarkTests
         Assert.Equal(Color.green, bench.LeaderboardBar[2].GetComponent<Image>().color);
         Assert.False(bench.CheckPCButtons[2].activeSelf);
         float you = 5414 + 2588 + 3332 + 102;
-        Assert.Equal(new[] { you + 3332, you + 3332, you, you, 0, 0 }.Select(s => s.ToString()), Enumerable.Range(0, 6).Select(i => Bar(bench, i, 3)));
+        Assert.Equal(new[] { you + 3332, you + 3332, you, you, 180, 0 }.Select(s => s.ToString()), Enumerable.Range(0, 6).Select(i => Bar(bench, i, 3)));
     }
 
     [Fact]
@@ -269,6 +289,14 @@ public class BenchmarkTests
         Play.Frames(1);
         Assert.True(ads.AdNotLoaded.activeSelf);
         Assert.Equal(116, PlayerPrefs.GetFloat("money"));
+
+        // Offline: the failed load shows the notice once and asks for no more ads.
+        RewardBasedVideoAd.Offline = true;
+        ads.ShowRewardBasedAd();
+        Play.Frames(1);
+        ads.AdNotLoaded.SetActive(false);
+        Play.Frames(2);
+        Assert.False(ads.AdNotLoaded.activeSelf);
     }
 
     [Fact]

@@ -14,7 +14,7 @@ public class BuildScreenTests
 
         string screen = Host.BuildScreen();
         Assert.Contains("Date: 2009-01-01", screen);
-        Assert.Contains("Cash: " + Host.Find<Cash>("Cash").cash + "$", screen);
+        Assert.Contains("Cash: 0$", screen);
         Assert.Contains("Crates: 0", screen);
         Assert.Contains("GPU inventory: RVIDIA LeForce GTS 250", screen);
         Host.Find<Date>("Date").NextDay();
@@ -85,8 +85,10 @@ public class BuildPCTests
         Assert.Null(Play.InSlot(0, 0));
         Assert.Equal(2, AllItems.instance.ItemsInInventory[0].Count);
         Assert.False(picture.PCOneParts[0].activeSelf);
-        Play.UI.SlotSelected(Play.Slot(0, 5));
+        Play.UI.SlotSelected(Play.Slot(0, 2));
+        Assert.Contains(picture.InsertedCPUs1, c => c.activeSelf);
         inventory.DeletePartFromSlot(5);
+        Assert.All(picture.InsertedCPUs1, c => Assert.False(c.activeSelf));
         Assert.Null(Play.InSlot(0, 5));
         Assert.Equal(-1, AllItems.instance.ItemsInSlots[0][5].type);
         Assert.Equal(2, AllItems.instance.ItemsInInventory[5].Count);

@@ -2,10 +2,11 @@ using System;
 using System.IO;
 using System.Reflection;
 using CompleteProject;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Purchasing;
 
-// A fresh start of the player for each test: its own save folder, no objects, no AllItems or store connection yet, billing unpaid.
+// A fresh start of the player for each test: its own save folder, no objects, no AllItems or store connection yet, billing unpaid, ads online.
 public static class Fresh
 {
     public static string Start()
@@ -23,5 +24,6 @@ public static class Fresh
         AllItems.instance = null;
         typeof(IAPManager).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
         UnityPurchasing.Paid = false;
+        RewardBasedVideoAd.Offline = false;
     }
 }

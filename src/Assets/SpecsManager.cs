@@ -183,7 +183,7 @@ public class SpecsManager : MonoBehaviour {
                     parameter[4].transform.parent.gameObject.SetActive(false);
                     value[4].transform.parent.gameObject.SetActive(false);
 
-                    PriceTxt.text = "Price: " + SDATA.boughtPrice;
+                    PriceTxt.text = "Price: " + SDATA.boughtPrice + " $";
                     PowerSpectxt.text = "Power: " + SDATA.power + " W";
                     break;
                 }
@@ -269,6 +269,7 @@ public class SpecsManager : MonoBehaviour {
     {
         OverclockCompatibleB.SetActive(false);
         OverclockIncompatibleB.SetActive(false);
+        UnremovableB.SetActive(false);
         UninsertableB.SetActive(true);
 
         itemFrame.transform.GetChild(0).GetComponent<Image>().sprite = null;
@@ -424,7 +425,7 @@ public class SpecsManager : MonoBehaviour {
                     parameter[4].transform.parent.gameObject.SetActive(false);
                     value[4].transform.parent.gameObject.SetActive(false);
 
-                    PriceTxt.text = "Price: " + SDATA.boughtPrice;
+                    PriceTxt.text = "Price: " + SDATA.boughtPrice + " $";
                     PowerSpectxt.text = "Power: " + SDATA.power + " W";
                     break;
                 }

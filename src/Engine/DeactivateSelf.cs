@@ -34,7 +34,8 @@ public class DeactivateSelf : MonoBehaviour
 
     void DeactivateIfImageIsNull(Image image)
     {
-        gameObject.SetActive(image.sprite != null);
+        if(image != null)
+            gameObject.SetActive(image.sprite != null);
     }
 
     void DeactivateImageIfImageIsNull(Image image)

@@ -195,7 +195,7 @@ public class OverclockManager : MonoBehaviour
         // chance pri overclocku-----------------
         if (Random.value <= chance / 100d)
         {
-            int oc = int.Parse(OCAmmount.text);
+            int oc = OC + infoBeforeOC;
             int tdp = (100 * OC) / 80;
 
             if (SelectedSlot == 5) // CPU TDP
@@ -249,7 +249,7 @@ public class OverclockManager : MonoBehaviour
 
     public void OnOverclockValueWritten()
     {
-        OC = int.Parse(OCAmmount.text);
+        OC = int.TryParse(OCAmmount.text, out int typed) ? typed : OC + infoBeforeOC;
         OC = OC - infoBeforeOC;
         OCSlider.value = OC;
         CountOverclockChance();

@@ -13,7 +13,7 @@ public class Cash : MonoBehaviour
 
     public void RefreshCash()
     {
-        cash = PlayerPrefs.GetFloat("money", 8.677256e+17f);
+        cash = PlayerPrefs.GetFloat("money");
         cash = Mathf.Round((float)cash * 100) / 100;
         cashText.text = cash + "$";
     }

@@ -270,11 +270,12 @@ public class AllItems : MonoBehaviour {
         bool tempBool = false;
         for (int i = 0; i < ItemsInSlots.Count; i++) {
             tempInt = i;
-            overclocks = PlayerPrefsX.GetIntArray("SlotOC" + tempInt, 0, amount);
-            tdps = PlayerPrefsX.GetIntArray("SlotOCTDP" + tempInt, 0, amount);
-            prices = PlayerPrefsX.GetIntArray("SlotPrice" + tempInt, 0, amount);
-            buyDates = PlayerPrefsX.GetIntArray("SlotBuyDate" + tempInt, 0, amount);
+            overclocks = PlayerPrefsX.GetIntArray("SlotOC" + tempInt);
+            tdps = PlayerPrefsX.GetIntArray("SlotOCTDP" + tempInt);
+            prices = PlayerPrefsX.GetIntArray("SlotPrice" + tempInt);
+            buyDates = PlayerPrefsX.GetIntArray("SlotBuyDate" + tempInt);
             for (int j = 0; j < ItemsInSlots[i].Count; j++) {
+                tempBool = false;
                 switch (j) {
                     case 0:
                         tempBool = PlayerPrefsX.GetBool("EnhancedGPUSlot" + tempInt);
@@ -285,19 +286,19 @@ public class AllItems : MonoBehaviour {
                     case 5:
                         tempBool = PlayerPrefsX.GetBool("EnhancedCPUSlot" + tempInt);
                         break;
-                    case 7:
+                    case 6:
                         tempBool = PlayerPrefsX.GetBool("EnhancedRAM2Slot" + tempInt);
                         break;
-                    case 8:
+                    case 7:
                         tempBool = PlayerPrefsX.GetBool("EnhancedRAM3Slot" + tempInt);
                         break;
-                    case 9:
+                    case 8:
                         tempBool = PlayerPrefsX.GetBool("EnhancedRAM4Slot" + tempInt);
                         break;
-                    case 10:
+                    case 9:
                         tempBool = PlayerPrefsX.GetBool("EnhancedRAM5Slot" + tempInt);
                         break;
-                    case 11:
+                    case 10:
                         tempBool = PlayerPrefsX.GetBool("EnhancedRAM6Slot" + tempInt);
                         break;
                 }
@@ -308,17 +309,17 @@ public class AllItems : MonoBehaviour {
                     if (j < 6) {
                         tempItem = Instantiate(allItems[j][assetIndex - 1]);
                         ItemsInSlots[i][j] = tempItem;
-                        if (prices.Length > j) ItemsInSlots[i][j].boughtPrice = prices[j+1];
-                        if (tdps.Length > j && tdps[j + 1] != 0) ItemsInSlots[i][j].power = tdps[j + 1];
-                        if (buyDates.Length > j && tdps[j + 1] != 0) ItemsInSlots[i][j].buyDate = buyDates[j + 1];
+                        if (prices.Length > j + 1) ItemsInSlots[i][j].boughtPrice = prices[j+1];
+                        if (tdps.Length > j + 1 && tdps[j + 1] != 0) ItemsInSlots[i][j].power = tdps[j + 1];
+                        if (buyDates.Length > j + 1 && buyDates[j + 1] != 0) ItemsInSlots[i][j].buyDate = buyDates[j + 1];
                         ItemsInSlots[i][j].Enhanced = tempBool;
                     } else {
                         if (j == 11) {
                             tempItem = Instantiate(allItems[6][assetIndex - 1]);
                             ItemsInSlots[i][6] = tempItem;
-                            if (prices.Length > 11) ItemsInSlots[i][6].boughtPrice = prices[j + 1];
-                            if (tdps.Length > 11) ItemsInSlots[i][6].power = tdps[j + 1];
-                            if (buyDates.Length > 11) ItemsInSlots[i][6].buyDate = buyDates[j + 1];
+                            if (prices.Length > 12) ItemsInSlots[i][6].boughtPrice = prices[j + 1];
+                            if (tdps.Length > 12) ItemsInSlots[i][6].power = tdps[j + 1];
+                            if (buyDates.Length > 12) ItemsInSlots[i][6].buyDate = buyDates[j + 1];
                             ItemsInSlots[i][6].Enhanced = tempBool;
                         } else {
                             tempItem = Instantiate(allItems[1][assetIndex - 1]);
@@ -433,9 +434,9 @@ public class AllItems : MonoBehaviour {
             if (indexes[i] != 0) {
                 Item tempItem = Instantiate(allItems[factories[i]][indexes[i] - 1]);
                 ItemsInBoxes.Add(tempItem);
-                if (prices.Length > i) ItemsInBoxes[i].boughtPrice = prices[i];
-                if (buyDates.Length > i) ItemsInBoxes[i].buyDate = buyDates[i];
-                if (enchanteds.Length > i) ItemsInBoxes[i].Enhanced = enchanteds[i];
+                if (prices.Length > i) tempItem.boughtPrice = prices[i];
+                if (buyDates.Length > i) tempItem.buyDate = buyDates[i];
+                if (enchanteds.Length > i) tempItem.Enhanced = enchanteds[i];
             }
         }
 

@@ -416,7 +416,7 @@ public class Benchmark : MonoBehaviour {
         WelcomeWindowAnim.GoBack();
         BoostWindowAnim.GoForward();
         BoostImg[0].GetComponent<Image>().sprite = AllItems.instance.ItemsInSlots[selectedPC][0].sprite;
-        BoostImg[1].GetComponent<Image>().sprite = AllItems.instance.ItemsInSlots[selectedPC][1].sprite;
+        if (SlotFull[1]) BoostImg[1].GetComponent<Image>().sprite = AllItems.instance.ItemsInSlots[selectedPC][1].sprite;
         BoostImg[2].GetComponent<Image>().sprite = AllItems.instance.ItemsInSlots[selectedPC][5].sprite;
     }
 
@@ -654,7 +654,7 @@ public class Benchmark : MonoBehaviour {
             ScoreCPU = BenchmarkCPUSingleCore(ScoreCPU, CPU, true);
         }
             ScoreGPU = BenchmarkGPU(ScoreGPU, GPU, true);
-            ScoreRAM = BenchmarkRAM(ScoreRAM, RAM, true);
+            if (SlotFull[1]) ScoreRAM = BenchmarkRAM(ScoreRAM, RAM, true);
             Debug.Log("-----GPU: " + ScoreGPU + "; RAM: " + ScoreRAM +"; CPU: " + ScoreCPU);
             if (SlotFull[7])
             {
@@ -676,7 +676,7 @@ public class Benchmark : MonoBehaviour {
             {
                 ScoreRAM6 = BenchmarkRAM(ScoreRAM6, RAM6, true);
             }
-            ScoreDATA = BenchmarkDATA(ScoreDATA, DATA, true);
+            ScoreDATA = BenchmarkDATA(ScoreDATA, DATA, true, Motherboard);
 
         switch (benchDependency)
         {
@@ -1417,7 +1417,7 @@ public class Benchmark : MonoBehaviour {
             }
                 Opponents[i].ScoreGPU = BenchmarkGPU(Opponents[i].ScoreGPU, Opponents[i].GPU, false);
                 Opponents[i].ScoreRAM = BenchmarkRAM(Opponents[i].ScoreRAM, Opponents[i].RAM, false);
-                Opponents[i].ScoreDATA = BenchmarkDATA(Opponents[i].ScoreDATA, Opponents[i].DATA, false);
+                Opponents[i].ScoreDATA = BenchmarkDATA(Opponents[i].ScoreDATA, Opponents[i].DATA, false, Opponents[i].Motherboard);
                 for (int j = 1; j < Opponents[i].InsertedRAMCount; j++)
                 {
                 Opponents[i].ScoreRAM += BenchmarkRAM(Opponents[i].ScoreRAM, Opponents[i].AdditionalRAM[j], false);
@@ -1558,47 +1558,47 @@ public class Benchmark : MonoBehaviour {
                     break;
                 case "Tesla":
                     ShaderCoress = (int)((float)ShaderCoress * 4.4);
-                    Clockspeeed = (int)((float)ShaderCoress * 1.3);
+                    Clockspeeed = (int)((float)Clockspeeed * 1.3);
                     break;
                 case "TeraScale2":
                     ShaderCoress = (int)((float)ShaderCoress * 1.11);
-                    Clockspeeed = (int)((float)ShaderCoress * 1.15);
+                    Clockspeeed = (int)((float)Clockspeeed * 1.15);
                     break;
                 case "Fermi":
                     ShaderCoress = (int)((float)ShaderCoress * 4.4);
-                    Clockspeeed = (int)((float)ShaderCoress * 1.3);
+                    Clockspeeed = (int)((float)Clockspeeed * 1.3);
                     break;
                 case "TeraScale3":
                     ShaderCoress = (int)((float)ShaderCoress * 1.19);
-                    Clockspeeed = (int)((float)ShaderCoress * 1.2);
+                    Clockspeeed = (int)((float)Clockspeeed * 1.2);
                     break;
                 case "GCN1stGen":
                     ShaderCoress = (int)((float)ShaderCoress * 1.24);
-                    Clockspeeed = (int)((float)ShaderCoress * 1.3);
+                    Clockspeeed = (int)((float)Clockspeeed * 1.3);
                     break;
                 case "GCN2ndGen":
                     ShaderCoress = (int)((float)ShaderCoress * 1.28);
-                    Clockspeeed = (int)((float)ShaderCoress * 1.33);
+                    Clockspeeed = (int)((float)Clockspeeed * 1.33);
                     break;
                 case "Kepler":
                     ShaderCoress = (int)((float)ShaderCoress * 2.3);
-                    Clockspeeed = (int)((float)ShaderCoress * 1.36);
+                    Clockspeeed = (int)((float)Clockspeeed * 1.36);
                     break;
                 case "GCN3rdGen":
                     ShaderCoress = (int)((float)ShaderCoress * 1.3);
-                    Clockspeeed = (int)((float)ShaderCoress * 1.36);
+                    Clockspeeed = (int)((float)Clockspeeed * 1.36);
                     break;
                 case "GCN4thGen":
                     ShaderCoress = (int)((float)ShaderCoress * 1.3);
-                    Clockspeeed = (int)((float)ShaderCoress * 1.4);
+                    Clockspeeed = (int)((float)Clockspeeed * 1.4);
                     break;
                 case "Maxwell":
                     ShaderCoress *= 2;
-                    Clockspeeed = (int)((float)ShaderCoress * 1.8);
+                    Clockspeeed = (int)((float)Clockspeeed * 1.8);
                     break;
                 case "Pascal":
                     ShaderCoress *= 3;
-                    Clockspeeed = (int)((float)ShaderCoress * 1.8);
+                    Clockspeeed = (int)((float)Clockspeeed * 1.8);
                     break;
             }
 
@@ -1667,7 +1667,7 @@ public class Benchmark : MonoBehaviour {
         return scoreGPU;
     }
 
-    int BenchmarkDATA(int scoreDATA, DATAInfo data, bool yourScore)
+    int BenchmarkDATA(int scoreDATA, DATAInfo data, bool yourScore, MotherboardInfo motherboard)
     {
         bool hasDATA = false;
         if (yourScore)
@@ -1702,7 +1702,7 @@ public class Benchmark : MonoBehaviour {
             }
             else
             {
-                switch (Motherboard.SATA)
+                switch (motherboard.SATA)
                 {
                     case "SATA 1":
                         MaxSpeed = 200;
@@ -2838,9 +2838,9 @@ public class Benchmark : MonoBehaviour {
     public void RewardPlayer()
     {
         float reward = PlayerPrefs.GetFloat("money");
-        reward += BenchmarkInfo.Reward[place];
-        RewardText2.text = "Reward: " + BenchmarkInfo.Reward[place]*2 + " $";
-        Debug.Log("reward player: " + BenchmarkInfo.Reward[place]);
+        reward += BenchmarkInfo.Reward[realPlace];
+        RewardText2.text = "Reward: " + BenchmarkInfo.Reward[realPlace]*2 + " $";
+        Debug.Log("reward player: " + BenchmarkInfo.Reward[realPlace]);
         PlayerPrefs.SetFloat("money", reward);
         
    }

@@ -87,9 +87,9 @@ public class Inventory : MonoBehaviour
 
         if (item.type == 0 || item.type == 1 || item.type == 5)
         {
-            if (PCSlots[selectedPC][selectedSlot].transform.GetChild(2) != null)
+            if (PCSlots[selectedPC][type].transform.GetChild(2) != null)
             {
-                PCSlots[selectedPC][selectedSlot].transform.GetChild(2).gameObject.SetActive(false);
+                PCSlots[selectedPC][type].transform.GetChild(2).gameObject.SetActive(false);
             }
         }
 
@@ -101,7 +101,7 @@ public class Inventory : MonoBehaviour
         PCRestr[selectedPC].Recheck();
         AllItems.instance.SaveItemSlots();
         InvRestr.Recheck(selectedPC);
-        PCRepr.RemovedPartFromPC(item, selectedSlot, selectedPC);
+        PCRepr.RemovedPartFromPC(item, type, selectedPC);
     }
 
     public void InsertPartToSlot(GameObject ItemButton)

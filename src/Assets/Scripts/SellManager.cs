@@ -52,7 +52,7 @@ public class SellManager : MonoBehaviour {
                 income = item.currentPrice * 0.5;
                 income = Mathf.Round((float)income*100f)/100f;
             }
-        } else if(month == 1) { // sausis
+        } else if(month == 1 && buyMonth == 12 && year - buyYear == 1) { // sausis
             if (day + (DateScript.monthExample[buyMonth] - buyDay) <= 7) {
                 income = item.boughtPrice;
             } else {
