@@ -14,6 +14,7 @@ public static class PartTestScene
         PartTest table = Ui.Add<PartTest>("PartTest", canvas);
         table.ItemPrefs = Parts.ItemPrefabs().GetComponent<ItemPrefabs>();
         table.content = Ui.Make("Content", Ui.Make("Viewport", canvas).transform);
+        table.ListItems = new GameObject[0];
         table.ItemPrefab = Row("GPURow", "FPS", "VRAM", "ClockSpeed", "ShaderCores", "Bandwidth", "MemoryType");
         table.ItemPrefab1 = Row("CPURow", "FPS", "Cores", "ClockSpeed", "Socket", "TurboBoost", "Hyperthreading");
         table.ItemPrefab2 = Row("RAMRow", "PerfIncrease", "Capacity", "Frequency", "Type", "PerfIncreaseToPC", "PerfIncreaseReadable");

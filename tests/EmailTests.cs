@@ -14,10 +14,10 @@ public class EmailTests
         return Letters.laiskai[index].GetComponent<letter>();
     }
 
-    // The best parts released by 2009-01-01, in PC 0: GPU 3, RAM 3 (sticks of it), MOBO 3, DATA 1, PSU 2, CPU 3, Case 1.
+    // The best parts released by 2009-01-01, in PC 0: GPU 3, RAM 3 (sticks of it), MOBO 3, DATA 1, PSU 2, CPU 3, Case 1; GPU 1 spare.
     static string StartWithAPC(int sticks)
     {
-        string folder = Play.Start(new[] { 3 }, Enumerable.Repeat(3, sticks).ToArray(), new[] { 3 }, new[] { 1 }, new[] { 2 }, new[] { 3 }, new[] { 1 });
+        string folder = Play.Start(new[] { 3, 1 }, Enumerable.Repeat(3, sticks).ToArray(), new[] { 3 }, new[] { 1 }, new[] { 2 }, new[] { 3 }, new[] { 1 });
         Play.UI.PCSelected(0);
         foreach (int[] part in new[] { new[] { 6, 1 }, new[] { 2, 3 }, new[] { 5, 3 }, new[] { 1, 3 }, new[] { 0, 3 }, new[] { 3, 1 }, new[] { 4, 2 } })
             Play.Insert(part[0], part[0], part[1]);
@@ -122,6 +122,9 @@ public class EmailTests
         OpenEmail();
         Assert.Equal("10", Letters.maxLetters.text);
         Assert.Equal(first, Signature(9));
+        // Each of the nine draws its own extra requests: one drawn after a letter with a request can lack it.
+        int[][] requests = Enumerable.Range(0, 9).Select(i => new[] { Letter(i).moreRequests1, Letter(i).moreRequests2, Letter(i).moreRequests3 }).ToArray();
+        Assert.Contains(Enumerable.Range(1, 8), i => Enumerable.Range(0, 3).Any(k => requests[i][k] != 0 && requests[i - 1][k] == 0));
         string second = Signature(1);
 
         Letter(0).DeleteLetter();
@@ -176,6 +179,20 @@ public class EmailTests
         Assert.Equal("Minimum DATA storage: 1 TB", letters.MoreRequests3txt.text);
         Assert.Equal(new[] { letters.RedColor, letters.GreenColor, letters.RedColor },
             new[] { letters.MoreRequests1txt.color, letters.MoreRequests2txt.color, letters.MoreRequests3txt.color });
+
+        // The RAM left only in an extra slot: the PC works, its stick scored once, and the check's copies of the parts go.
+        // GPU 1 (Tesla) in: 1796, its clock speed counted.
+        Host.Find<Exit>("Exit").Main(GameObject.Find("Home"));
+        Play.Frames(1);
+        Play.UI.SlotSelected(Play.Slot(0, 1));
+        Play.Inventory.RemovePartFromSlot(null);
+        Play.Insert(0, 0, 1);
+        Host.Find<Dropdown1>("Menu").Email();
+        Play.Frames(2);
+        Letter(0).Clicked();
+        Play.Frames(1);
+        Assert.Equal("10644", Letters.YourScoreTxt.text);
+        Assert.Empty(new[] { "GPU", "RAM", "Mobo", "DATA", "CPU" }.SelectMany(GameObject.FindGameObjectsWithTag));
     }
 
     [Fact]

@@ -140,6 +140,10 @@ public class EshopTests
         Play.Frames(1);
         shop.changePrice();
         Assert.Equal(new[] { false, true }, Shown(data));
+        shop.kainos.GetComponent<Slider>().value = 10;
+        Play.Frames(1);
+        shop.changePrice();
+        Assert.Equal(new[] { true, true }, Shown(data));
         shop.kainos.GetComponent<Slider>().value = 200;
         Play.Frames(1);
         Switch(shop.gb128, true, shop.ifSSD128);

@@ -44,16 +44,21 @@ public class PartTestTests
     public void GenerateListsEveryPartPricedAtTheChosenDate()
     {
         Open();
+        // Before a date is typed every part is at its release price; a new list replaces the old one.
+        table.Generate();
+        Play.Frames(1);
+        Assert.Equal(159, double.Parse(Cell(Rows()[0], 3)), 3);
         Type("Year", "2009");
         Type("Month", "6");
         Type("Day", "15");
         table.Generate();
+        Play.Frames(1);
 
         string[][] rows = Rows();
         Assert.Equal(7, rows.Length);
         Transform first = table.content.transform.GetChild(0);
         Assert.Equal("gpu1", first.GetChild(1).GetComponent<Image>().sprite.name);
-        Assert.Equal(new[] { "RVIDIA LeForce 8600 GT", "47", "1", "666", "1998", "512", "540", "32", "22", "GDDR3" },
+        Assert.Equal(new[] { "RVIDIA LeForce 8600 GT", "47", "1", "1796", "5388", "512", "540", "32", "22", "GDDR3" },
             new[] { 2, 4, 5, 6, 7, 8, 9, 10, 11, 12 }.Select(c => Cell(rows[0], c)));
         // Released 2007-04: capped at four half-years (60 % off); 2008-10: one; 2009-10: not yet, full price.
         Assert.Equal(63.6, double.Parse(Cell(rows[0], 3)), 3);
@@ -62,15 +67,18 @@ public class PartTestTests
 
         Choose("Category", 1);
         table.Generate();
+        Play.Frames(1);
+        rows = Rows();
+        Assert.Equal("Kintel Lentium Dual E2190", Cell(rows[0], 2));
+        Assert.Equal("2", Cell(rows[0], 8));
         Choose("Category", 2);
         table.Generate();
+        Play.Frames(1);
         rows = Rows();
-        Assert.Equal(7 + 7 + 5, rows.Length);
-        Assert.Equal("Kintel Lentium Dual E2190", Cell(rows[7], 2));
-        Assert.Equal("2", Cell(rows[7], 8));
-        Assert.Equal("Kingstone ValueRAM DDR2 1GB", Cell(rows[14], 2));
-        Assert.Equal("667", Cell(rows[14], 9));
-        Assert.Equal(int.Parse(Cell(rows[14], 6)) * 3, int.Parse(Cell(rows[14], 7)));
+        Assert.Equal(5, rows.Length);
+        Assert.Equal("Kingstone ValueRAM DDR2 1GB", Cell(rows[0], 2));
+        Assert.Equal("667", Cell(rows[0], 9));
+        Assert.Equal(int.Parse(Cell(rows[0], 6)) * 3, int.Parse(Cell(rows[0], 7)));
     }
 
     [Fact]

@@ -127,6 +127,15 @@ public class StoreTests
         EnterStore();
         Assert.Equal(7, AllItems.instance.AvailableItems[0].Count);
         for (int type = 0; type < 7; type++) Assert.InRange(AllItems.instance.ItemsInStock[type].Count, 3, 8);
+
+        // 2007-04-01: no CPU released yet, so none in stock, while the cases are stocked.
+        Leave();
+        SetDate(2007, 4, 1);
+        PlayerPrefsX.SetBool("GenerateNewParts", true);
+        EnterStore();
+        Assert.Empty(AllItems.instance.ItemsInStock[5]);
+        Assert.Equal(AllItems.instance.ItemsInStock[6].Count, Buttons(6).Length);
+        Assert.NotEmpty(Buttons(6));
     }
 
     [Fact]

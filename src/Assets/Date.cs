@@ -664,7 +664,7 @@ public class Date : MonoBehaviour
                 DaysC[i].GetComponent<Image>().sprite = BenchLogo[23];
                 Days[i].GetComponent<Image>().sprite = BenchLogo[23];
                 MonthEvents[i] = 104;
-                if (year + 1 == 0 || (year+1 != 0 && year + 1 == 0))
+                if ((year + 1) % 400 == 0 || (year + 1) % 100 != 0 && (year + 1) % 4 == 0)
                     daysUntilSpecialBench4 = 366;
                 else
                     daysUntilSpecialBench4 = 365;

@@ -3,6 +3,8 @@ using UnityEngine.UI;
 
 public partial class spawnParts : MonoBehaviour
 {
+    bool[] hiddenByPrice;
+
     public void spawnCategory(int type) //0 GPU, 1 RAM, 2 MOBO, 3 DATA, 4 PSU, 5 CPU
     {
         GameObject[] prefabs = itemPrefabScript.GPUPrefabs;
@@ -30,6 +32,7 @@ public partial class spawnParts : MonoBehaviour
         }
         int today = PlayerPrefs.GetInt("year") * 10000 + PlayerPrefs.GetInt("month") * 100 + PlayerPrefs.GetInt("day");
         Inventory = new GameObject[prefabs.Length];
+        hiddenByPrice = new bool[prefabs.Length];
         x = 0;
         for (int i = 1; i < prefabs.Length; i++)
         {
@@ -57,7 +60,13 @@ public partial class spawnParts : MonoBehaviour
         {
             if (Inventory[i].GetComponentInChildren<Price>().price < pric)
             {
+                hiddenByPrice[i] |= Inventory[i].activeSelf;
                 Inventory[i].SetActive(false);
+            }
+            else if (hiddenByPrice[i])
+            {
+                hiddenByPrice[i] = false;
+                Inventory[i].SetActive(true);
             }
         }
     }

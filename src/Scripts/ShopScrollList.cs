@@ -67,7 +67,7 @@ public class ShopScrollList : MonoBehaviour {
                 int startAdd = 1;
                 startAdd = TotalYear / 2 - 1;
                 int count = Random.Range(startAdd, TotalYear);
-                for (int k = 0; k < count; k++)
+                for (int k = 0; k < count && AllItems.instance.AvailableItems[i].Count > 0; k++)
                 {
                     int tempRand = Random.Range(0, AllItems.instance.AvailableItems[i].Count);
                     AllItems.instance.ItemsInStock[i].Add(AllItems.instance.AvailableItems[i][tempRand]);

@@ -14,6 +14,7 @@ public class PartTest : MonoBehaviour
     // ReleaseDate filters
     int type;
     int category;
+    int listedCategory;
     int year;
     int month;
     int day;
@@ -29,6 +30,11 @@ public class PartTest : MonoBehaviour
 
     public void Generate()
     {
+        for (int i = 1; i < ListItems.Length; i++)
+        {
+            Destroy(ListItems[i]);
+        }
+        listedCategory = category;
         switch (category)
         {
             case 0:
@@ -65,7 +71,7 @@ public class PartTest : MonoBehaviour
                         ShaderCores.text = ItemPrefs.GPUPrefabs[i].GetComponent<GraphicsCardInfo>().ShaderCores.ToString();
                         Bandwidth.text = ItemPrefs.GPUPrefabs[i].GetComponent<GraphicsCardInfo>().Bandwidth.ToString();
                         MemoryType.text = ItemPrefs.GPUPrefabs[i].GetComponent<GraphicsCardInfo>().MemoryType.ToString();
-                        Watts.text = ItemPrefs.GPUPrefabs[i].GetComponent<Price>().price.ToString();
+                        Watts.text = ItemPrefs.GPUPrefabs[i].GetComponent<PowerInfo>().Power.ToString();
                     }
                     break;
                 }
@@ -102,7 +108,7 @@ public class PartTest : MonoBehaviour
                         Socket.text = ItemPrefs.CPUPrefabs[i].GetComponent<ProcessorInfo>().Socket.ToString();
                         TurboBoost.text = ItemPrefs.CPUPrefabs[i].GetComponent<ProcessorInfo>().TurboBoost.ToString();
                         Hyperthreading.text = ItemPrefs.CPUPrefabs[i].GetComponent<ProcessorInfo>().Hyperthreading.ToString();
-                        Watts.text = ItemPrefs.CPUPrefabs[i].GetComponent<Price>().price.ToString();
+                        Watts.text = ItemPrefs.CPUPrefabs[i].GetComponent<PowerInfo>().Power.ToString();
                     }
                     break;
                 }
@@ -137,7 +143,7 @@ public class PartTest : MonoBehaviour
                         Capacity.text = ItemPrefs.RAMPrefabs[i].GetComponent<RAMInfo>().Capacity.ToString();
                         Frequency.text = ItemPrefs.RAMPrefabs[i].GetComponent<RAMInfo>().Frequency.ToString();
                         Type.text = ItemPrefs.RAMPrefabs[i].GetComponent<RAMInfo>().Type.ToString();
-                        Watts.text = ItemPrefs.RAMPrefabs[i].GetComponent<Price>().price.ToString();
+                        Watts.text = ItemPrefs.RAMPrefabs[i].GetComponent<PowerInfo>().Power.ToString();
                     }
                     break;
                 }
@@ -150,7 +156,7 @@ public class PartTest : MonoBehaviour
         for (int i = 1; i < ListItems.Length; i++)
         {
             int index = int.Parse(ListItems[i].name);
-            switch (category)
+            switch (listedCategory)
             {
                 case 0:
                     {
@@ -232,7 +238,7 @@ public class PartTest : MonoBehaviour
         {
             newPrice = newPrice - (newPrice * (baseReduction * 4));
         }
-        else
+        else if (buildsFromRelease > 0)
         {
             newPrice = newPrice - (newPrice * (baseReduction * buildsFromRelease));
         }
@@ -256,67 +262,67 @@ public class PartTest : MonoBehaviour
             case "Tesla":
                 {
                     coreCount = (int)(coreCount * 4.4);
-                    clockRate = (int)(coreCount * 1.3);
+                    clockRate = (int)(clockRate * 1.3);
                     break;
                 }
             case "TeraScale2":
                 {
                     coreCount = (int)(coreCount * 1.11);
-                    clockRate = (int)(coreCount * 1.15);
+                    clockRate = (int)(clockRate * 1.15);
                     break;
                 }
             case "Fermi":
                 {
                     coreCount = (int)(coreCount * 4.4);
-                    clockRate = (int)(coreCount * 1.3);
+                    clockRate = (int)(clockRate * 1.3);
                     break;
                 }
             case "TeraScale3":
                 {
                     coreCount = (int)(coreCount * 1.19);
-                    clockRate = (int)(coreCount * 1.2);
+                    clockRate = (int)(clockRate * 1.2);
                     break;
                 }
             case "GCN1stGen":
                 {
                     coreCount = (int)(coreCount * 1.24);
-                    clockRate = (int)(coreCount * 1.3);
+                    clockRate = (int)(clockRate * 1.3);
                     break;
                 }
             case "GCN2ndGen":
                 {
                     coreCount = (int)(coreCount * 1.28);
-                    clockRate = (int)(coreCount * 1.33);
+                    clockRate = (int)(clockRate * 1.33);
                     break;
                 }
             case "Kepler":
                 {
                     coreCount = (int)(coreCount * 2.3);
-                    clockRate = (int)(coreCount * 1.36);
+                    clockRate = (int)(clockRate * 1.36);
                     break;
                 }
             case "GCN3rdGen":
                 {
                     coreCount = (int)(coreCount * 1.3);
-                    clockRate = (int)(coreCount * 1.36);
+                    clockRate = (int)(clockRate * 1.36);
                     break;
                 }
             case "GCN4thGen":
                 {
                     coreCount = (int)(coreCount * 1.3);
-                    clockRate = (int)(coreCount * 1.4);
+                    clockRate = (int)(clockRate * 1.4);
                     break;
                 }
             case "Maxwell":
                 {
                     coreCount *= 2;
-                    clockRate = (int)(coreCount * 1.8);
+                    clockRate = (int)(clockRate * 1.8);
                     break;
                 }
             case "Pascal":
                 {
                     coreCount *= 3;
-                    clockRate = (int)(coreCount * 1.8);
+                    clockRate = (int)(clockRate * 1.8);
                     break;
                 }
         }
@@ -647,16 +653,16 @@ public class PartTest : MonoBehaviour
 
     public void OnYearValueChanged(InputField inputField)
     {
-        year = int.Parse(inputField.text);
+        int.TryParse(inputField.text, out year);
     }
     
     public void OnMonthValueChanged(InputField inputField)
     {
-        month = int.Parse(inputField.text);
+        int.TryParse(inputField.text, out month);
     }
 
     public void OnDayValueChanged(InputField inputField)
     {
-        day = int.Parse(inputField.text);
+        int.TryParse(inputField.text, out day);
     }
 }

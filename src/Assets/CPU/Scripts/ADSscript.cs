@@ -319,7 +319,7 @@ public class ADSscript : MonoBehaviour
                 cpuAD.GetComponentInChildren<Text>().transform.localPosition = new Vector2(493, -65f);
                 cpuAD.GetComponentInChildren<Text>().fontSize = 60;
                 cpuAD.GetComponentInChildren<Text>().color = new Color32(32, 98, 167, 255);
-                cpuAD.GetComponentInChildren<Text>().transform.Rotate(0, 0, -6);
+                cpuAD.GetComponentInChildren<Text>().transform.eulerAngles = new Vector3(0, 0, -6);
                 switch (Random.Range(0, 3))
                 {
                     case 0:
@@ -340,7 +340,7 @@ public class ADSscript : MonoBehaviour
                 cpuAD.GetComponentInChildren<Text>().transform.localPosition = new Vector2(-284f, 64f);
                 cpuAD.GetComponentInChildren<Text>().fontSize = 72;
                 cpuAD.GetComponentInChildren<Text>().color = new Color32(238, 238, 238, 255);
-                cpuAD.GetComponentInChildren<Text>().transform.Rotate(0, 0, 6);
+                cpuAD.GetComponentInChildren<Text>().transform.eulerAngles = new Vector3(0, 0, 6);
                 switch (Random.Range(0, 3))
                 {
                     case 0:

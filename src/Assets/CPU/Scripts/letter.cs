@@ -67,7 +67,7 @@ public class letter : MonoBehaviour, IPointerDownHandler
                 SpawnLettersScript.MoreRequests3txt.text = "Minimum DATA storage: " + moreRequests3 + " GB";
             }
             else
-                SpawnLettersScript.MoreRequests3txt.text = "Minimum DATA storage: " + moreRequests3 / 1000 + " TB";
+                SpawnLettersScript.MoreRequests3txt.text = "Minimum DATA storage: " + moreRequests3 / 1000.0 + " TB";
         }
 
         switch (thisLetterID)

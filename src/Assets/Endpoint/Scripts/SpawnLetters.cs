@@ -948,6 +948,9 @@ public class SpawnLetters : MonoBehaviour {
         GameObject tempCase = AvailableCasePrefs[random];
         Debug.Log(tempCase.name);
 
+        GmoreRequests1 = 0;
+        GmoreRequests2 = 0;
+        GmoreRequests3 = 0;
         if (UnityEngine.Random.value <= chance1)
         {
             GmoreRequests1 = tempGPU.VRAM;
@@ -979,7 +982,7 @@ public class SpawnLetters : MonoBehaviour {
         int month = PlayerPrefs.GetInt("month");
         int year = PlayerPrefs.GetInt("year");
         day += UnityEngine.Random.Range(7, 32);
-        if (day > monthExample[month])
+        while (month <= 12 && day > monthExample[month])
         {
             day -= monthExample[month];
             month++;
@@ -1008,47 +1011,47 @@ public class SpawnLetters : MonoBehaviour {
                 break;
             case ("Tesla"):
                 shaders = (int)(shaders * 4.4);
-                clockSpeed = (int)(shaders * 1.3);
+                clockSpeed = (int)(clockSpeed * 1.3);
                 break;
             case ("TeraScale2"):
                 shaders = (int)(shaders * 1.11);
-                clockSpeed = (int)(shaders * 1.15);
+                clockSpeed = (int)(clockSpeed * 1.15);
                 break;
             case ("Fermi"):
                 shaders = (int)(shaders * 4.4);
-                clockSpeed = (int)(shaders * 1.30);
+                clockSpeed = (int)(clockSpeed * 1.30);
                 break;
             case ("TeraScale3"):
                 shaders = (int)(shaders * 1.19);
-                clockSpeed = (int)(shaders * 1.20);
+                clockSpeed = (int)(clockSpeed * 1.20);
                 break;
             case ("GCN1stGen"):
                 shaders = (int)(shaders * 1.24);
-                clockSpeed = (int)(shaders * 1.30);
+                clockSpeed = (int)(clockSpeed * 1.30);
                 break;
             case ("GCN2ndGen"):
                 shaders = (int)(shaders * 1.28);
-                clockSpeed = (int)(shaders * 1.33);
+                clockSpeed = (int)(clockSpeed * 1.33);
                 break;
             case ("Kepler"):
                 shaders = (int)(shaders * 2.3);
-                clockSpeed = (int)(shaders * 1.36);
+                clockSpeed = (int)(clockSpeed * 1.36);
                 break;
             case ("GCN3rdGen"):
                 shaders = (int)(shaders * 1.3);
-                clockSpeed = (int)(shaders * 1.36);
+                clockSpeed = (int)(clockSpeed * 1.36);
                 break;
             case ("GCN4thGen"):
                 shaders = (int)(shaders * 1.3);
-                clockSpeed = (int)(shaders * 1.40);
+                clockSpeed = (int)(clockSpeed * 1.40);
                 break;
             case ("Maxwell"):
                 shaders *= 2;
-                clockSpeed = (int)(shaders * 1.8);
+                clockSpeed = (int)(clockSpeed * 1.8);
                 break;
             case ("Pascal"):
                 shaders *= 3;
-                clockSpeed = (int)(shaders * 1.8);
+                clockSpeed = (int)(clockSpeed * 1.8);
                 break;
         }
         bench += clockSpeed;
@@ -1503,7 +1506,7 @@ public class SpawnLetters : MonoBehaviour {
             tempGPU.Index = item.index;
             tempGPU.Architecture = item.Architecture;
             tempGPU.gameObject.GetComponent<Image>().sprite = item.sprite;
-            RAM ramItem = (RAM)AllItems.instance.ItemsInSlots[selectedPC][1];
+            RAM ramItem = (RAM)AllItems.instance.ItemsInSlots[selectedPC].Find(slotItem => slotItem is RAM);
             RAMInfo tempRAM = Instantiate(ItemPref.RAMPrefabs[ramItem.index]).GetComponent<RAMInfo>();
             tempRAM.Type = ramItem.Type;
             tempRAM.Capacity = ramItem.Capacity;
@@ -1586,7 +1589,8 @@ public class SpawnLetters : MonoBehaviour {
             tempRAM5.Index = ramItem.index;
 
             score += BenchmarkGPU(tempGPU);
-            score += BenchmarkRAM(tempRAM);
+            if (AllItems.instance.ItemsInSlots[selectedPC][1] != null && AllItems.instance.ItemsInSlots[selectedPC][1].type != -1)
+                score += BenchmarkRAM(tempRAM);
             score += BenchmarkDATA(tempDATA);
             score += BenchmarkCPU(tempCPU);
             if (AllItems.instance.ItemsInSlots[selectedPC][7] != null && AllItems.instance.ItemsInSlots[selectedPC][7].type != -1)
@@ -1668,6 +1672,10 @@ public class SpawnLetters : MonoBehaviour {
                 ConfirmButton.interactable = false;
                 Notifytxt.text = "Additional requirements are not met";
                 Notifytxt.color = RedColor;
+            }
+            foreach (Component temp in new Component[] { tempGPU, tempRAM, tempMOBO, tempDATA, tempCPU, tempRAM1, tempRAM2, tempRAM3, tempRAM4, tempRAM5 })
+            {
+                Destroy(temp.gameObject);
             }
         }
     }
