@@ -43,7 +43,7 @@ public class OverclockManager : MonoBehaviour
 
         OverclockBoostTxt.SetActive(false);
 
-        int x = 0;
+        int referenceClock = 0;
         Part = InventoryScript.PCSlots[InventoryScript.selectedPC][InventoryScript.selectedSlot].transform.GetChild(0).GetComponent<ItemFrame>().item;
         MoveScript.GoForward();
 
@@ -61,11 +61,11 @@ public class OverclockManager : MonoBehaviour
                 Power = gpuexample.power;
                 if (!Part.Enhanced)
                 {
-                    x = gpuexample.ClockSpeed;
+                    referenceClock = gpuexample.ClockSpeed;
                 }
                 else
                 {
-                    x = gpuexample.ClockSpeed + 200;
+                    referenceClock = gpuexample.ClockSpeed + 200;
                 }
                 if (moboInUse.CPUOverclocking)
                 {
@@ -86,11 +86,11 @@ public class OverclockManager : MonoBehaviour
                 Power = ramexample.power;
                 if (!Part.Enhanced)
                 {
-                    x = ramexample.Frequency;
+                    referenceClock = ramexample.Frequency;
                 }
                 else
                 {
-                    x = ramexample.Frequency + 300;
+                    referenceClock = ramexample.Frequency + 300;
                 }
                 if (moboInUse.CPUOverclocking)
                 {
@@ -111,11 +111,11 @@ public class OverclockManager : MonoBehaviour
                 Power = cpuexample.power;
                 if (!Part.Enhanced)
                 {
-                    x = (int)(cpuexample.ClockSpeed * 1000);
+                    referenceClock = (int)(cpuexample.ClockSpeed * 1000);
                 }
                 else
                 {
-                    x = (int)(cpuexample.ClockSpeed * 1000) + 250;
+                    referenceClock = (int)(cpuexample.ClockSpeed * 1000) + 250;
                 }
                 if (moboInUse.CPUOverclocking)
                 {
@@ -132,10 +132,10 @@ public class OverclockManager : MonoBehaviour
         }
 
         OCSlider.value = 0;
-        infoBeforeOC = x;
+        infoBeforeOC = referenceClock;
         OCAmmount.text = infoBeforeOC.ToString();
 
-        Debug.Log("Reference clock: " + x + "; infoBeforeOC: " + infoBeforeOC);
+        Debug.Log("Reference clock: " + referenceClock + "; infoBeforeOC: " + infoBeforeOC);
         CountOverclockChance();
     }
 
@@ -162,23 +162,23 @@ public class OverclockManager : MonoBehaviour
         WonOverclock.gameObject.SetActive(false);
         LostOverclock.gameObject.SetActive(false);
 
-        int t = Power;
+        int tdp = Power;
 
         if(SelectedSlot == 5) // CPU TDP
         {
             CPU cpu = (CPU)part;
-            t = Power + ((OC * 22) / 100);
+            tdp = Power + ((OC * 22) / 100);
         } else if(SelectedSlot == 0) // GPU
         {
             GPU gpu = (GPU)part;
-            t = Power + ((OC * 40) / 100);
+            tdp = Power + ((OC * 40) / 100);
         } else if (part.type == 1) // RAM
         {
             RAM ram = (RAM)part;
-            t = Power + ((OC * 3) / 100);
+            tdp = Power + ((OC * 3) / 100);
         }
 
-        OCTDPtxt.text = t + " W";
+        OCTDPtxt.text = tdp + " W";
     }
 
     public void Back()
