@@ -237,11 +237,11 @@ public class Inventory : MonoBehaviour
                 }
                 if (i == 6)
                 {
-                    PCCASE testItem = (PCCASE)tempFrame.item;
+                    PCCASE pcCaseItem = (PCCASE)tempFrame.item;
                     tempFrame.transform.GetChild(0).gameObject.SetActive(true);
                     tempFrame.transform.GetChild(1).gameObject.SetActive(true);
-                    tempFrame.transform.GetChild(0).GetComponent<Image>().sprite = testItem.spriteFront;
-                    tempFrame.transform.GetChild(1).GetComponent<Image>().sprite = testItem.spritePanel;
+                    tempFrame.transform.GetChild(0).GetComponent<Image>().sprite = pcCaseItem.spriteFront;
+                    tempFrame.transform.GetChild(1).GetComponent<Image>().sprite = pcCaseItem.spritePanel;
                 }
             }
         }
@@ -286,11 +286,11 @@ public class Inventory : MonoBehaviour
 
                     if (j == 6)
                     {
-                        PCCASE testItem = (PCCASE)temp.item;
+                        PCCASE pcCaseItem = (PCCASE)temp.item;
                         temp.transform.GetChild(0).gameObject.SetActive(true);
                         temp.transform.GetChild(1).gameObject.SetActive(true);
-                        temp.transform.GetChild(0).GetComponent<Image>().sprite = testItem.spriteFront;
-                        temp.transform.GetChild(1).GetComponent<Image>().sprite = testItem.spritePanel;
+                        temp.transform.GetChild(0).GetComponent<Image>().sprite = pcCaseItem.spriteFront;
+                        temp.transform.GetChild(1).GetComponent<Image>().sprite = pcCaseItem.spritePanel;
                     }
 
                     PCRepr.AddedPartToPC(temp.item, j, i);
