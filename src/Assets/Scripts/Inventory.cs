@@ -81,27 +81,27 @@ public class Inventory : MonoBehaviour
         }
     }
 
-    public void DeletePartFromSlot(int type) { //paspaudus ant X
-        Item item = PCSlots[selectedPC][type].transform.GetChild(0).GetComponent<ItemFrame>().item;
-        PCSlots[selectedPC][type].transform.GetChild(0).GetComponent<ItemFrame>().item = null;
+    public void DeletePartFromSlot(int slot) { //paspaudus ant X
+        Item item = PCSlots[selectedPC][slot].transform.GetChild(0).GetComponent<ItemFrame>().item;
+        PCSlots[selectedPC][slot].transform.GetChild(0).GetComponent<ItemFrame>().item = null;
 
         if (item.type == 0 || item.type == 1 || item.type == 5)
         {
-            if (PCSlots[selectedPC][type].transform.GetChild(2) != null)
+            if (PCSlots[selectedPC][slot].transform.GetChild(2) != null)
             {
-                PCSlots[selectedPC][type].transform.GetChild(2).gameObject.SetActive(false);
+                PCSlots[selectedPC][slot].transform.GetChild(2).gameObject.SetActive(false);
             }
         }
 
-        PCSlots[selectedPC][type].transform.GetChild(0).GetComponent<ItemFrame>().Recheck();
-        PCSlots[selectedPC][type].transform.GetChild(0).GetComponent<DeactivateSelf>().Recheck();
-        AllItems.instance.ItemsInSlots[selectedPC][type] = null;
+        PCSlots[selectedPC][slot].transform.GetChild(0).GetComponent<ItemFrame>().Recheck();
+        PCSlots[selectedPC][slot].transform.GetChild(0).GetComponent<DeactivateSelf>().Recheck();
+        AllItems.instance.ItemsInSlots[selectedPC][slot] = null;
        
         SyncPC(selectedPC);
         PCRestr[selectedPC].Recheck();
         AllItems.instance.SaveItemSlots();
         InvRestr.Recheck(selectedPC);
-        PCRepr.RemovedPartFromPC(item, type, selectedPC);
+        PCRepr.RemovedPartFromPC(item, slot, selectedPC);
     }
 
     public void InsertPartToSlot(GameObject ItemButton)
