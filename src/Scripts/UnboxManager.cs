@@ -89,7 +89,7 @@ public class UnboxManager : MonoBehaviour
         AllItems.instance.SaveItemsInBoxes();
     }
 
-    public void OpenBox1a(Sprite sprite, Sprite sprite2, Sprite sprite3, string name)
+    public void OpenBox1a(Sprite sprite, Sprite spriteFrontPanel, Sprite spritePanel, string name)
     {
         Box1PartAnim.transform.GetChild(0).gameObject.SetActive(false);
         Box1PartAnim.transform.GetChild(1).gameObject.SetActive(false);
@@ -101,15 +101,15 @@ public class UnboxManager : MonoBehaviour
 
         Box1PartAnim.gameObject.GetComponent<Image>().sprite = sprite;
 
-        if(sprite2 != null) 
+        if(spriteFrontPanel != null) 
         {
             Box1PartAnim.gameObject.transform.GetChild(0).gameObject.SetActive(true);
             Box1PartAnim.transform.GetChild(1).gameObject.SetActive(true);
 
             BoxAnim.transform.GetChild(1).GetComponent<RectTransform>().anchoredPosition = new Vector2(71,-154);
 
-            Box1PartAnim.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().sprite = sprite2;
-            Box1PartAnim.gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().sprite = sprite3;
+            Box1PartAnim.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().sprite = spriteFrontPanel;
+            Box1PartAnim.gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().sprite = spritePanel;
             
         }
 
@@ -121,7 +121,7 @@ public class UnboxManager : MonoBehaviour
         ScreenTint.SetActive(true);
     }
 
-    public void OpenBox2a(Sprite sprite, Sprite sprite2, Sprite sprite3, string name)
+    public void OpenBox2a(Sprite sprite, Sprite spriteFrontPanel, Sprite spritePanel, string name)
     {
         Box1PartAnim.gameObject.transform.GetChild(0).gameObject.SetActive(false);
         Box1PartAnim.transform.GetChild(1).gameObject.SetActive(false);
@@ -139,13 +139,13 @@ public class UnboxManager : MonoBehaviour
 
         Box1PartAnim.gameObject.GetComponent<Image>().sprite = sprite;
 
-        if (sprite2 != null)
+        if (spriteFrontPanel != null)
         {
             Box1PartAnim.gameObject.transform.GetChild(0).gameObject.SetActive(true);
             Box1PartAnim.transform.GetChild(1).gameObject.SetActive(true);
 
-        Box1PartAnim.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().sprite = sprite2;
-        Box1PartAnim.gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().sprite = sprite3;
+        Box1PartAnim.gameObject.transform.GetChild(0).gameObject.GetComponent<Image>().sprite = spriteFrontPanel;
+        Box1PartAnim.gameObject.transform.GetChild(1).gameObject.GetComponent<Image>().sprite = spritePanel;
         }
 
         BoxAnim.gameObject.SetActive(true);
