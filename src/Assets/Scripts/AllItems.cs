@@ -427,12 +427,12 @@ public class AllItems : MonoBehaviour {
         amount = PlayerPrefs.GetInt("BoxCount");
         indexes = PlayerPrefsX.GetIntArray("BoxIndex");
         buyDates = PlayerPrefsX.GetIntArray("BoxBuyDate");
-        int[] factories = PlayerPrefsX.GetIntArray("BoxType");
+        int[] types = PlayerPrefsX.GetIntArray("BoxType");
         prices = PlayerPrefsX.GetIntArray("BoxPrice");
         enchanteds = PlayerPrefsX.GetBoolArray("BoxEnhanced");
         for (int i = 0; i < amount; i++) {
             if (indexes[i] != 0) {
-                Item tempItem = Instantiate(allItems[factories[i]][indexes[i] - 1]);
+                Item tempItem = Instantiate(allItems[types[i]][indexes[i] - 1]);
                 ItemsInBoxes.Add(tempItem);
                 if (prices.Length > i) tempItem.boughtPrice = prices[i];
                 if (buyDates.Length > i) tempItem.buyDate = buyDates[i];
@@ -442,7 +442,7 @@ public class AllItems : MonoBehaviour {
 
 
         string[] shipmentTag = PlayerPrefsX.GetStringArray("dalys");
-        factories = new int[shipmentTag.Length];
+        types = new int[shipmentTag.Length];
         indexes = PlayerPrefsX.GetIntArray("cartParts");
         buyDates = PlayerPrefsX.GetIntArray("buyDate");
         prices = PlayerPrefsX.GetIntArray("kainaStack");
@@ -450,30 +450,30 @@ public class AllItems : MonoBehaviour {
         for (int i = 0; i < shipmentTag.Length; i++) {
             switch (shipmentTag[i]) {
                 case "GPU":
-                    factories[i] = 0;
+                    types[i] = 0;
                     break;
                 case "RAM":
-                    factories[i] = 1;
+                    types[i] = 1;
                     break;
                 case "Mobo":
-                    factories[i] = 2;
+                    types[i] = 2;
                     break;
                 case "DATA":
-                    factories[i] = 3;
+                    types[i] = 3;
                     break;
                 case "PSU":
-                    factories[i] = 4;
+                    types[i] = 4;
                     break;
                 case "CPU":
-                    factories[i] = 5;
+                    types[i] = 5;
                     break;
                 case "CASE":
-                    factories[i] = 6;
+                    types[i] = 6;
                     break;
             }
 
             if (indexes[i] != 0) {
-                Item tempItem = Instantiate(allItems[factories[i]][indexes[i] - 1]);
+                Item tempItem = Instantiate(allItems[types[i]][indexes[i] - 1]);
                 ItemsInBoxes.Add(tempItem);
                 if (prices.Length > i) tempItem.boughtPrice = prices[i];
                 if (buyDates.Length > i) tempItem.buyDate = buyDates[i];
