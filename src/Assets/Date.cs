@@ -179,19 +179,19 @@ public class Date : MonoBehaviour
         {
             if(monthExample[month] == 30)
             {
-                scrollRect.horizontalNormalizedPosition = (float)(day - 1) * 0.0345f;
+                scrollRect.horizontalNormalizedPosition = (day - 1) * 0.0345f;
             }
             else if(monthExample[month] == 31)
             {
-                scrollRect.horizontalNormalizedPosition = (float)(day - 1) * 0.0333f;
+                scrollRect.horizontalNormalizedPosition = (day - 1) * 0.0333f;
             }
             else if (monthExample[month] == 28 && year % 4 == 0)
             {
-                scrollRect.horizontalNormalizedPosition = (float)(day - 1) * 0.034107f;
+                scrollRect.horizontalNormalizedPosition = (day - 1) * 0.034107f;
             }
             else
             {
-                scrollRect.horizontalNormalizedPosition = (float)(day - 1) * 0.0369f;
+                scrollRect.horizontalNormalizedPosition = (day - 1) * 0.0369f;
             }
         }
         PlayerPrefs.SetInt("day", day);
