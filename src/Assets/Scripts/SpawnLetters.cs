@@ -1455,7 +1455,7 @@ public class SpawnLetters : MonoBehaviour {
     public void CheckIfPCFits()
     {
         bool ok = true;
-        bool gpu = false;
+        bool hasRAM = false;
         int score = 0;
         ok = true; // computer is able to start
         for (int i = 0; i < 12; i++)
@@ -1477,13 +1477,13 @@ public class SpawnLetters : MonoBehaviour {
             {
                 if (AllItems.instance.ItemsInSlots[selectedPC][i] != null && AllItems.instance.ItemsInSlots[selectedPC][i].type != -1)
                 {
-                    gpu = true;
+                    hasRAM = true;
                 }
             }
         }
         if (ok)
         {
-            ok = gpu;
+            ok = hasRAM;
         }
 
         if (!ok)
