@@ -813,7 +813,7 @@ public class SpawnLetters : MonoBehaviour {
         int limitData2 = 0;
         int percentRAM = 0;
         int percentRAM2 = 0;
-        double chance0 = 0;
+        double partsPrice = 0;
         double chance1 = 0;
         double chance2 = 0;
         double chance3 = 0;
@@ -889,13 +889,13 @@ public class SpawnLetters : MonoBehaviour {
         Debug.Log("minGPU: " + limitGPU2 + "; minCPU: " + limitCPU2 + "; minRAM: " + limitRAM2 + "; minDATA: " + limitData2);
 
         int random = UnityEngine.Random.Range(limitGPU2, limitGPU);
-        chance0 += AvailableGPUPrice[random];
+        partsPrice += AvailableGPUPrice[random];
         GraphicsCardInfo tempGPU = AvailableGPUPrefs[random].GetComponent<GraphicsCardInfo>();
         minGPUbench += BenchmarkGPU(tempGPU);
         Debug.Log(tempGPU.name);
 
         random = UnityEngine.Random.Range(limitCPU2, limitCPU);
-        chance0 += AvailableCPUPrice[random];
+        partsPrice += AvailableCPUPrice[random];
         ProcessorInfo tempCPU = AvailableCPUPrefs[random].GetComponent<ProcessorInfo>();
         minCPUbench += BenchmarkCPU(tempCPU);
         Debug.Log(tempCPU.name);
@@ -913,7 +913,7 @@ public class SpawnLetters : MonoBehaviour {
             }
         }
         random = UnityEngine.Random.Range(0, MOBOCount); // motherboard
-        chance0 += MOBOPricetemp[random];
+        partsPrice += MOBOPricetemp[random];
         MotherboardInfo tempMOBO = MOBOtemp[random].GetComponent<MotherboardInfo>();
         Debug.Log(tempMOBO.name);
 
@@ -932,19 +932,19 @@ public class SpawnLetters : MonoBehaviour {
         limitRAM = (RAMCount * percentRAM) / 100;
         limitRAM2 = (RAMCount * percentRAM2) / 100;
         random = UnityEngine.Random.Range(limitRAM2, limitRAM); // ram
-        chance0 += RAMPricetemp[random];
+        partsPrice += RAMPricetemp[random];
         RAMInfo tempRAM = RAMtemp[random].GetComponent<RAMInfo>();
         minRAMbench += BenchmarkRAM(tempRAM);
         Debug.Log(tempRAM.name);
 
         random = UnityEngine.Random.Range(limitData2, limitData); // data
-        chance0 += AvailableDATAPrice[random];
+        partsPrice += AvailableDATAPrice[random];
         DATAInfo tempData = AvailableDATAPrefs[random].GetComponent<DATAInfo>();
         minDataBench += BenchmarkDATA(tempData);
         Debug.Log(tempData.name);
 
         random = UnityEngine.Random.Range(0, 2); // case
-        chance0 += AvailableCasePrice[random];
+        partsPrice += AvailableCasePrice[random];
         GameObject tempCase = AvailableCasePrefs[random];
         Debug.Log(tempCase.name);
 
@@ -971,8 +971,8 @@ public class SpawnLetters : MonoBehaviour {
             }
         }
 
-        chance0 += AvailablePSUPrice[0];
-        Greward = (int)chance0 + 35;
+        partsPrice += AvailablePSUPrice[0];
+        Greward = (int)partsPrice + 35;
         GminBench = minBench + minGPUbench + minRAMbench + minCPUbench + minDataBench;
     }
 
