@@ -19,8 +19,8 @@ public class SpawnLetters : MonoBehaviour {
         int[] tempMinBench = PlayerPrefsX.GetIntArray("MinBench", 0, UnreadLetters);
         int[] tempReward = PlayerPrefsX.GetIntArray("Rewards", 0, UnreadLetters);
         int[] tempMailID = PlayerPrefsX.GetIntArray("mailIDs", 0, UnreadLetters);
-        bool[] temptempUnreadMail = PlayerPrefsX.GetBoolArray("unredMail", true, UnreadLetters);
-        bool[] temptempCompleted = PlayerPrefsX.GetBoolArray("completed", false, UnreadLetters);
+        bool[] tempUnreadMail = PlayerPrefsX.GetBoolArray("unredMail", true, UnreadLetters);
+        bool[] tempCompleted = PlayerPrefsX.GetBoolArray("completed", false, UnreadLetters);
         int[] tempUntilMonths = PlayerPrefsX.GetIntArray("untilMonth", 0, UnreadLetters);
         int[] tempUntilDays = PlayerPrefsX.GetIntArray("untilDay", 0, UnreadLetters);
         int[] tempUntilYears = PlayerPrefsX.GetIntArray("untilYear", 0, UnreadLetters);
@@ -29,7 +29,7 @@ public class SpawnLetters : MonoBehaviour {
         int[] tempMoreRequests3 = PlayerPrefsX.GetIntArray("moreRequests3", 0, UnreadLetters);
         for (int i = 0; i < UnreadLetters; i++) {
             LetterInfo[i] = new letterInfo(tempName[i], tempWelcome[i], tempReputation[i], tempReason[i], tempPrograms[i], tempEnd[i], string.Empty, tempMinBench[i], tempReward[i],
-                                           tempMailID[i], temptempUnreadMail[i], temptempCompleted[i], tempUntilMonths[i], tempUntilDays[i], tempUntilYears[i], 
+                                           tempMailID[i], tempUnreadMail[i], tempCompleted[i], tempUntilMonths[i], tempUntilDays[i], tempUntilYears[i], 
                                            tempMoreRequests1[i], tempMoreRequests2[i], tempMoreRequests3[i]);
         }
 
@@ -1400,8 +1400,8 @@ public class SpawnLetters : MonoBehaviour {
         int[] tempMinBench = new int[UnreadLetters];
         int[] tempReward = new int[UnreadLetters];
         int[] tempMailID = new int[UnreadLetters];
-        bool[] temptempUnreadMail = new bool[UnreadLetters];
-        bool[] temptempCompleted = new bool[UnreadLetters];
+        bool[] tempUnreadMail = new bool[UnreadLetters];
+        bool[] tempCompleted = new bool[UnreadLetters];
         int[] tempUntilMonth = new int[UnreadLetters];
         int[] tempUntilDay = new int[UnreadLetters];
         int[] tempUntilYear = new int[UnreadLetters];
@@ -1419,8 +1419,8 @@ public class SpawnLetters : MonoBehaviour {
             tempMinBench[i] = LetterInfo[i].minBench;
             tempReward[i] = LetterInfo[i].reward;
             tempMailID[i] = LetterInfo[i].mailID;
-            temptempUnreadMail[i] = LetterInfo[i].unredMail;
-            temptempCompleted[i] = LetterInfo[i].completed;
+            tempUnreadMail[i] = LetterInfo[i].unredMail;
+            tempCompleted[i] = LetterInfo[i].completed;
             tempUntilMonth[i] = LetterInfo[i].untilMonth;
             tempUntilDay[i] = LetterInfo[i].untilDay;
             tempUntilYear[i] = LetterInfo[i].untilYear;
@@ -1437,8 +1437,8 @@ public class SpawnLetters : MonoBehaviour {
         PlayerPrefsX.SetIntArray("MinBench", tempMinBench);
         PlayerPrefsX.SetIntArray("Rewards", tempReward);
         PlayerPrefsX.SetIntArray("mailIDs", tempMailID);
-        PlayerPrefsX.SetBoolArray("unredMail", temptempUnreadMail);
-        PlayerPrefsX.SetBoolArray("completed", temptempCompleted);
+        PlayerPrefsX.SetBoolArray("unredMail", tempUnreadMail);
+        PlayerPrefsX.SetBoolArray("completed", tempCompleted);
         PlayerPrefsX.SetIntArray("untilMonth", tempUntilMonth);
         PlayerPrefsX.SetIntArray("untilDay", tempUntilDay);
         PlayerPrefsX.SetIntArray("untilYear", tempUntilYear);
