@@ -78,48 +78,48 @@ public class eventSpawner : MonoBehaviour
         }
 
         day = 1;
-        int tempParam1 = PlayerPrefs.GetInt("daysUntilSpecialBench1temp", 14);
-        int tempMonthParam = MonthExample[month];
-        int tempParam2 = PlayerPrefs.GetInt("daysUntilSpecialBench3temp", 120);
-        int tempParamYear = PlayerPrefs.GetInt("daysUntilSpecialBench4temp", 365);
+        int daysUntilSpecialBench1 = PlayerPrefs.GetInt("daysUntilSpecialBench1temp", 14);
+        int daysUntilSpecialBench2 = MonthExample[month];
+        int daysUntilSpecialBench3 = PlayerPrefs.GetInt("daysUntilSpecialBench3temp", 120);
+        int daysUntilSpecialBench4 = PlayerPrefs.GetInt("daysUntilSpecialBench4temp", 365);
 
         for (int i = 0; i < 365; i++)
         {
-            tempParam1--;
-            tempMonthParam--;
-            tempParam2--;
-            tempParamYear--;
+            daysUntilSpecialBench1--;
+            daysUntilSpecialBench2--;
+            daysUntilSpecialBench3--;
+            daysUntilSpecialBench4--;
 
-            if (tempParam1 == 0)
+            if (daysUntilSpecialBench1 == 0)
             {
                 SpawnEvent(1, day);
-                tempParam1 = 14;
+                daysUntilSpecialBench1 = 14;
             }
-            if (tempMonthParam == 0)
+            if (daysUntilSpecialBench2 == 0)
             {
                 SpawnEvent(2, day);
                 if (month < 12)
                 {
-                    tempMonthParam = MonthExample[month + 1];
+                    daysUntilSpecialBench2 = MonthExample[month + 1];
                 }
                 else
                 {
-                    tempMonthParam = MonthExample[1];
+                    daysUntilSpecialBench2 = MonthExample[1];
                 }
             }
-            if (tempParam2 == 0)
+            if (daysUntilSpecialBench3 == 0)
             {
                 SpawnEvent(3, day);
-                tempParam2 = 120;
+                daysUntilSpecialBench3 = 120;
             }
-            if (tempParamYear == 0)
+            if (daysUntilSpecialBench4 == 0)
             {
                 SpawnEvent(4, day);
-                tempParamYear = 365;
+                daysUntilSpecialBench4 = 365;
 
                 if ((year + 1) % 400 == 0 || (year + 1) % 100 != 0 && (year + 1) % 4 == 0)
                 {
-                    tempParamYear = 366;
+                    daysUntilSpecialBench4 = 366;
                 }
             }
 
