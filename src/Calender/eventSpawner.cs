@@ -150,11 +150,11 @@ public class eventSpawner : MonoBehaviour
     {
         kiek++;
         eventCount++;
-        GameObject[] callBack = Events;
+        GameObject[] oldEvents = Events;
         Events = new GameObject[eventCount];
         for (int i = 0; i < (Events.Length - 1); i++)
         {
-            Events[i] = callBack[i];
+            Events[i] = oldEvents[i];
         }
         Events[eventCount - 1] = Instantiate(eventas, transformParent);
         Events[eventCount - 1].transform.GetChild(0).GetComponent<Image>().sprite = Logos[id];
