@@ -2033,7 +2033,7 @@ public class Benchmark : MonoBehaviour {
 
     void GetOpponentAvailablePSU()
     {
-        int AvailablePrefs = 0;
+        int AvailableCount = 0;
         int year = PlayerPrefs.GetInt("year");
         int month = PlayerPrefs.GetInt("month");
         int day = PlayerPrefs.GetInt("day");
@@ -2058,28 +2058,28 @@ public class Benchmark : MonoBehaviour {
             {
                 if (ItemRealDateinfo.year < year)
                 {
-                    AvailablePrefs++;
+                    AvailableCount++;
                 }
                 else if (ItemRealDateinfo.year == year)
                 {
                     if (ItemRealDateinfo.month < month)
                     {
-                        AvailablePrefs++;
+                        AvailableCount++;
                     }
                     else if (ItemRealDateinfo.month == month)
                     {
                         if (ItemRealDateinfo.day <= day)
                         {
-                            AvailablePrefs++;
+                            AvailableCount++;
                         }
                     }
                 }
             }
         }
 
-        GameObject[] AvailablePrefss = new GameObject[AvailablePrefs];
-        double[] prices = new double[AvailablePrefs + 1];
-        AvailablePrefs = 0;
+        GameObject[] AvailablePrefs = new GameObject[AvailableCount];
+        double[] prices = new double[AvailableCount + 1];
+        AvailableCount = 0;
         for (int i = 1; i < ItemPref.PSUPrefabs.Length; i++)
         {
             ReleaseDate ItemRealDateinfo = ItemPref.PSUPrefabs[i].GetComponent<ReleaseDate>();
@@ -2100,50 +2100,50 @@ public class Benchmark : MonoBehaviour {
             {
                 if (ItemRealDateinfo.year < year)
                 {
-                    AvailablePrefss[AvailablePrefs] = ItemPref.PSUPrefabs[i];
-                    prices[AvailablePrefs] = price;
-                    AvailablePrefs++;
+                    AvailablePrefs[AvailableCount] = ItemPref.PSUPrefabs[i];
+                    prices[AvailableCount] = price;
+                    AvailableCount++;
                 }
                 else if (ItemRealDateinfo.year == year)
                 {
                     if (ItemRealDateinfo.month < month)
                     {
-                        AvailablePrefss[AvailablePrefs] = ItemPref.PSUPrefabs[i];
-                        prices[AvailablePrefs] = price;
-                        AvailablePrefs++;
+                        AvailablePrefs[AvailableCount] = ItemPref.PSUPrefabs[i];
+                        prices[AvailableCount] = price;
+                        AvailableCount++;
                     }
                     else if (ItemRealDateinfo.month == month)
                     {
                         if (ItemRealDateinfo.day <= day)
                         {
-                            AvailablePrefss[AvailablePrefs] = ItemPref.PSUPrefabs[i];
-                            prices[AvailablePrefs] = price;
-                            AvailablePrefs++;
+                            AvailablePrefs[AvailableCount] = ItemPref.PSUPrefabs[i];
+                            prices[AvailableCount] = price;
+                            AvailableCount++;
                         }
                     }
                 }
             }
         }
-        for (int i = 0; i < AvailablePrefss.Length; i++)
+        for (int i = 0; i < AvailablePrefs.Length; i++)
         {
-            for (int j = 0; j < AvailablePrefss.Length; j++)
+            for (int j = 0; j < AvailablePrefs.Length; j++)
             {
                 if (prices[i] < prices[j])
                 {
                     double p = prices[i];
                     prices[i] = prices[j];
                     prices[j] = p;
-                    GameObject og = AvailablePrefss[i];
-                    AvailablePrefss[i] = AvailablePrefss[j];
-                    AvailablePrefss[j] = og;
+                    GameObject og = AvailablePrefs[i];
+                    AvailablePrefs[i] = AvailablePrefs[j];
+                    AvailablePrefs[j] = og;
                 }
             }
         }
-        AvailablePSUPrefs = AvailablePrefss;
-        availablePartCountPSU = AvailablePrefs;
+        AvailablePSUPrefs = AvailablePrefs;
+        availablePartCountPSU = AvailableCount;
         for (int i = 0; i < BenchmarkInfo.Opponents; i++)
         {
-            GetOpponentPSU(AvailablePrefs, AvailablePrefss, i);
+            GetOpponentPSU(AvailableCount, AvailablePrefs, i);
         }
     }
 
@@ -2215,7 +2215,7 @@ public class Benchmark : MonoBehaviour {
 
     void GetOpponentAvailableGPU()
     {
-        int AvailablePrefs = 0;
+        int AvailableCount = 0;
         int year = PlayerPrefs.GetInt("year");
         int month = PlayerPrefs.GetInt("month");
         int day = PlayerPrefs.GetInt("day");
@@ -2240,28 +2240,28 @@ public class Benchmark : MonoBehaviour {
             {
                 if (ItemRealDateinfo.year < year)
                 {
-                    AvailablePrefs++;
+                    AvailableCount++;
                 }
                 else if (ItemRealDateinfo.year == year)
                 {
                     if (ItemRealDateinfo.month < month)
                     {
-                        AvailablePrefs++;
+                        AvailableCount++;
                     }
                     else if (ItemRealDateinfo.month == month)
                     {
                         if (ItemRealDateinfo.day <= day)
                         {
-                            AvailablePrefs++;
+                            AvailableCount++;
                         }
                     }
                 }
             }
         }
 
-        GameObject[] AvailablePrefss = new GameObject[AvailablePrefs];
-        double[] prices = new double[AvailablePrefs + 1];
-        AvailablePrefs = 0;
+        GameObject[] AvailablePrefs = new GameObject[AvailableCount];
+        double[] prices = new double[AvailableCount + 1];
+        AvailableCount = 0;
         for (int i = 1; i < ItemPref.GPUPrefabs.Length; i++)
         {
             ReleaseDate ItemRealDateinfo = ItemPref.GPUPrefabs[i].GetComponent<ReleaseDate>();
@@ -2282,50 +2282,50 @@ public class Benchmark : MonoBehaviour {
             {
                 if (ItemRealDateinfo.year < year)
                 {
-                    AvailablePrefss[AvailablePrefs] = ItemPref.GPUPrefabs[i];
-                    prices[AvailablePrefs] = price;
-                    AvailablePrefs++;
+                    AvailablePrefs[AvailableCount] = ItemPref.GPUPrefabs[i];
+                    prices[AvailableCount] = price;
+                    AvailableCount++;
                 }
                 else if (ItemRealDateinfo.year == year)
                 {
                     if (ItemRealDateinfo.month < month)
                     {
-                        AvailablePrefss[AvailablePrefs] = ItemPref.GPUPrefabs[i];
-                        prices[AvailablePrefs] = price;
-                        AvailablePrefs++;
+                        AvailablePrefs[AvailableCount] = ItemPref.GPUPrefabs[i];
+                        prices[AvailableCount] = price;
+                        AvailableCount++;
                     }
                     else if (ItemRealDateinfo.month == month)
                     {
                         if (ItemRealDateinfo.day <= day)
                         {
-                            AvailablePrefss[AvailablePrefs] = ItemPref.GPUPrefabs[i];
-                            prices[AvailablePrefs] = price;
-                            AvailablePrefs++;
+                            AvailablePrefs[AvailableCount] = ItemPref.GPUPrefabs[i];
+                            prices[AvailableCount] = price;
+                            AvailableCount++;
                         }
                     }
                 }
             }
         }
-        for (int i = 0; i < AvailablePrefss.Length; i++)
+        for (int i = 0; i < AvailablePrefs.Length; i++)
         {
-            for (int j = 0; j < AvailablePrefss.Length; j++)
+            for (int j = 0; j < AvailablePrefs.Length; j++)
             {
                 if (prices[i] < prices[j])
                 {
                     double p = prices[i];
                     prices[i] = prices[j];
                     prices[j] = p;
-                    GameObject og = AvailablePrefss[i];
-                    AvailablePrefss[i] = AvailablePrefss[j];
-                    AvailablePrefss[j] = og;
+                    GameObject og = AvailablePrefs[i];
+                    AvailablePrefs[i] = AvailablePrefs[j];
+                    AvailablePrefs[j] = og;
                 }
             }
         }
-        AvailableGPUPrefs = AvailablePrefss;
-        availablePartCountGPU = AvailablePrefs;
+        AvailableGPUPrefs = AvailablePrefs;
+        availablePartCountGPU = AvailableCount;
         for (int i = 0; i < BenchmarkInfo.Opponents; i++)
         {
-            GetOpponentGPU(AvailablePrefs, AvailablePrefss, i);
+            GetOpponentGPU(AvailableCount, AvailablePrefs, i);
         }
     }
 
@@ -2341,7 +2341,7 @@ public class Benchmark : MonoBehaviour {
 
     void GetOpponentAvailableCPU()
     {
-        int AvailablePrefs = 0;
+        int AvailableCount = 0;
         int year = PlayerPrefs.GetInt("year");
         int month = PlayerPrefs.GetInt("month");
         int day = PlayerPrefs.GetInt("day");
@@ -2366,27 +2366,27 @@ public class Benchmark : MonoBehaviour {
             {
                 if (ItemRealDateinfo.year < year)
                 {
-                    AvailablePrefs++;
+                    AvailableCount++;
                 }
                 else if (ItemRealDateinfo.year == year)
                 {
                     if (ItemRealDateinfo.month < month)
                     {
-                        AvailablePrefs++;
+                        AvailableCount++;
                     }
                     else if (ItemRealDateinfo.month == month)
                     {
                         if (ItemRealDateinfo.day <= day)
                         {
-                            AvailablePrefs++;
+                            AvailableCount++;
                         }
                     }
                 }
             }
         }
 
-        GameObject[] AvailablePrefss = new GameObject[AvailablePrefs];
-        AvailablePrefs = 0;
+        GameObject[] AvailablePrefs = new GameObject[AvailableCount];
+        AvailableCount = 0;
         for (int i = 1; i < ItemPref.CPUPrefabs.Length; i++)
         {
             ReleaseDate ItemRealDateinfo = ItemPref.CPUPrefabs[i].GetComponent<ReleaseDate>();
@@ -2407,32 +2407,32 @@ public class Benchmark : MonoBehaviour {
             {
                 if (ItemRealDateinfo.year < year)
                 {
-                    AvailablePrefss[AvailablePrefs] = ItemPref.CPUPrefabs[i];
-                    AvailablePrefs++;
+                    AvailablePrefs[AvailableCount] = ItemPref.CPUPrefabs[i];
+                    AvailableCount++;
                 }
                 else if (ItemRealDateinfo.year == year)
                 {
                     if (ItemRealDateinfo.month < month)
                     {
-                        AvailablePrefss[AvailablePrefs] = ItemPref.CPUPrefabs[i];
-                        AvailablePrefs++;
+                        AvailablePrefs[AvailableCount] = ItemPref.CPUPrefabs[i];
+                        AvailableCount++;
                     }
                     else if (ItemRealDateinfo.month == month)
                     {
                         if (ItemRealDateinfo.day <= day)
                         {
-                            AvailablePrefss[AvailablePrefs] = ItemPref.CPUPrefabs[i];
-                            AvailablePrefs++;
+                            AvailablePrefs[AvailableCount] = ItemPref.CPUPrefabs[i];
+                            AvailableCount++;
                         }
                     }
                 }
             }
         }
-        AvailableCPUPrefs = AvailablePrefss;
-        availablePartCountCPU = AvailablePrefs;
+        AvailableCPUPrefs = AvailablePrefs;
+        availablePartCountCPU = AvailableCount;
         for (int i = 0; i < BenchmarkInfo.Opponents; i++)
         {
-            GetOpponentCPU(AvailablePrefs, AvailablePrefss, i);
+            GetOpponentCPU(AvailableCount, AvailablePrefs, i);
         }
 
     }
@@ -2448,7 +2448,7 @@ public class Benchmark : MonoBehaviour {
 
     void GetOpponentAvailableRAM()
     {
-        int AvailablePrefs = 0;
+        int AvailableCount = 0;
         int year = PlayerPrefs.GetInt("year");
         int month = PlayerPrefs.GetInt("month");
         int day = PlayerPrefs.GetInt("day");
@@ -2473,28 +2473,28 @@ public class Benchmark : MonoBehaviour {
             {
                 if (ItemRealDateinfo.year < year)
                 {
-                    AvailablePrefs++;
+                    AvailableCount++;
                 }
                 else if (ItemRealDateinfo.year == year)
                 {
                     if (ItemRealDateinfo.month < month)
                     {
-                        AvailablePrefs++;
+                        AvailableCount++;
                     }
                     else if (ItemRealDateinfo.month == month)
                     {
                         if (ItemRealDateinfo.day <= day)
                         {
-                            AvailablePrefs++;
+                            AvailableCount++;
                         }
                     }
                 }
             }
         }
 
-        GameObject[] AvailablePrefss = new GameObject[AvailablePrefs];
-        double[] prices = new double[AvailablePrefs+1];
-        AvailablePrefs = 0;
+        GameObject[] AvailablePrefs = new GameObject[AvailableCount];
+        double[] prices = new double[AvailableCount+1];
+        AvailableCount = 0;
         for (int i = 1; i < ItemPref.RAMPrefabs.Length; i++)
         {
             ReleaseDate ItemRealDateinfo = ItemPref.RAMPrefabs[i].GetComponent<ReleaseDate>();
@@ -2515,50 +2515,50 @@ public class Benchmark : MonoBehaviour {
             {
                 if (ItemRealDateinfo.year < year)
                 {
-                    AvailablePrefss[AvailablePrefs] = ItemPref.RAMPrefabs[i];
-                    prices[AvailablePrefs] = price;
-                    AvailablePrefs++;
+                    AvailablePrefs[AvailableCount] = ItemPref.RAMPrefabs[i];
+                    prices[AvailableCount] = price;
+                    AvailableCount++;
                 }
                 else if (ItemRealDateinfo.year == year)
                 {
                     if (ItemRealDateinfo.month < month)
                     {
-                        AvailablePrefss[AvailablePrefs] = ItemPref.RAMPrefabs[i];
-                        prices[AvailablePrefs] = price;
-                        AvailablePrefs++;
+                        AvailablePrefs[AvailableCount] = ItemPref.RAMPrefabs[i];
+                        prices[AvailableCount] = price;
+                        AvailableCount++;
                     }
                     else if (ItemRealDateinfo.month == month)
                     {
                         if (ItemRealDateinfo.day <= day)
                         {
-                            AvailablePrefss[AvailablePrefs] = ItemPref.RAMPrefabs[i];
-                            prices[AvailablePrefs] = price;
-                            AvailablePrefs++;
+                            AvailablePrefs[AvailableCount] = ItemPref.RAMPrefabs[i];
+                            prices[AvailableCount] = price;
+                            AvailableCount++;
                         }
                     }
                 }
             }
         }
-        for (int i = 0; i < AvailablePrefss.Length; i++)
+        for (int i = 0; i < AvailablePrefs.Length; i++)
         {
-            for (int j = 0; j < AvailablePrefss.Length; j++)
+            for (int j = 0; j < AvailablePrefs.Length; j++)
             {
                 if (prices[i] < prices[j])
                 {
                     double p = prices[i];
                     prices[i] = prices[j];
                     prices[j] = p;
-                    GameObject og = AvailablePrefss[i];
-                    AvailablePrefss[i] = AvailablePrefss[j];
-                    AvailablePrefss[j] = og;
+                    GameObject og = AvailablePrefs[i];
+                    AvailablePrefs[i] = AvailablePrefs[j];
+                    AvailablePrefs[j] = og;
                 }
             }
         }
-        AvailableRAMPrefs = AvailablePrefss;
-        availablePartCountRAM = AvailablePrefs;
+        AvailableRAMPrefs = AvailablePrefs;
+        availablePartCountRAM = AvailableCount;
         for (int i = 0; i < BenchmarkInfo.Opponents; i++)
         {
-            GetOpponentRAM(AvailablePrefs, AvailablePrefss, i,0);
+            GetOpponentRAM(AvailableCount, AvailablePrefs, i,0);
         }
 
     }
@@ -2595,7 +2595,7 @@ public class Benchmark : MonoBehaviour {
 
     void GetOpponentAvailableDATA()
     {
-        int AvailablePrefs = 0;
+        int AvailableCount = 0;
         int year = PlayerPrefs.GetInt("year");
         int month = PlayerPrefs.GetInt("month");
         int day = PlayerPrefs.GetInt("day");
@@ -2620,27 +2620,27 @@ public class Benchmark : MonoBehaviour {
             {
                 if (ItemRealDateinfo.year < year)
                 {
-                    AvailablePrefs++;
+                    AvailableCount++;
                 }
                 else if (ItemRealDateinfo.year == year)
                 {
                     if (ItemRealDateinfo.month < month)
                     {
-                        AvailablePrefs++;
+                        AvailableCount++;
                     }
                     else if (ItemRealDateinfo.month == month)
                     {
                         if (ItemRealDateinfo.day <= day)
                         {
-                            AvailablePrefs++;
+                            AvailableCount++;
                         }
                     }
                 }
             }
         }
 
-        GameObject[] AvailablePrefss = new GameObject[AvailablePrefs];
-        AvailablePrefs = 0;
+        GameObject[] AvailablePrefs = new GameObject[AvailableCount];
+        AvailableCount = 0;
         for (int i = 1; i < ItemPref.DATAPrefabs.Length; i++)
         {
             ReleaseDate ItemRealDateinfo = ItemPref.DATAPrefabs[i].GetComponent<ReleaseDate>();
@@ -2661,32 +2661,32 @@ public class Benchmark : MonoBehaviour {
             {
                 if (ItemRealDateinfo.year < year)
                 {
-                    AvailablePrefss[AvailablePrefs] = ItemPref.DATAPrefabs[i];
-                    AvailablePrefs++;
+                    AvailablePrefs[AvailableCount] = ItemPref.DATAPrefabs[i];
+                    AvailableCount++;
                 }
                 else if (ItemRealDateinfo.year == year)
                 {
                     if (ItemRealDateinfo.month < month)
                     {
-                        AvailablePrefss[AvailablePrefs] = ItemPref.DATAPrefabs[i];
-                        AvailablePrefs++;
+                        AvailablePrefs[AvailableCount] = ItemPref.DATAPrefabs[i];
+                        AvailableCount++;
                     }
                     else if (ItemRealDateinfo.month == month)
                     {
                         if (ItemRealDateinfo.day <= day)
                         {
-                            AvailablePrefss[AvailablePrefs] = ItemPref.DATAPrefabs[i];
-                            AvailablePrefs++;
+                            AvailablePrefs[AvailableCount] = ItemPref.DATAPrefabs[i];
+                            AvailableCount++;
                         }
                     }
                 }
             }
         }
-        AvailableDATAPrefs = AvailablePrefss;
-        availablePartCountDATA = AvailablePrefs;
+        AvailableDATAPrefs = AvailablePrefs;
+        availablePartCountDATA = AvailableCount;
         for (int i = 0; i < BenchmarkInfo.Opponents; i++)
         {
-            GetOpponentDATA(AvailablePrefs, AvailablePrefss, i);
+            GetOpponentDATA(AvailableCount, AvailablePrefs, i);
         }
     }
 
@@ -2701,7 +2701,7 @@ public class Benchmark : MonoBehaviour {
 
     void GetOpponentAvailableMOBO()
     {
-        int AvailablePrefs = 0;
+        int AvailableCount = 0;
         int year = PlayerPrefs.GetInt("year");
         int month = PlayerPrefs.GetInt("month");
         int day = PlayerPrefs.GetInt("day");
@@ -2712,57 +2712,57 @@ public class Benchmark : MonoBehaviour {
             price = GetNewPrice(ItemPref.MOBOPrefabs[i]);
             if (ItemRealDateinfo.year < year)
             {
-                AvailablePrefs++;
+                AvailableCount++;
             }
             else if (ItemRealDateinfo.year == year)
             {
                 if (ItemRealDateinfo.month < month)
                 {
-                    AvailablePrefs++;
+                    AvailableCount++;
                 }
                 else if (ItemRealDateinfo.month == month)
                 {
                     if (ItemRealDateinfo.day <= day)
                     {
-                        AvailablePrefs++;
+                        AvailableCount++;
                     }
                 }
             }
         }
 
-        GameObject[] AvailablePrefss = new GameObject[AvailablePrefs];
-        AvailablePrefs = 0;
+        GameObject[] AvailablePrefs = new GameObject[AvailableCount];
+        AvailableCount = 0;
         for (int i = 1; i < ItemPref.MOBOPrefabs.Length; i++)
         {
             ReleaseDate ItemRealDateinfo = ItemPref.MOBOPrefabs[i].GetComponent<ReleaseDate>();
             price = GetNewPrice(ItemPref.MOBOPrefabs[i]);
             if (ItemRealDateinfo.year < year)
             {
-                AvailablePrefss[AvailablePrefs] = ItemPref.MOBOPrefabs[i];
-                AvailablePrefs++;
+                AvailablePrefs[AvailableCount] = ItemPref.MOBOPrefabs[i];
+                AvailableCount++;
             }
             else if (ItemRealDateinfo.year == year)
             {
                 if (ItemRealDateinfo.month < month)
                 {
-                    AvailablePrefss[AvailablePrefs] = ItemPref.MOBOPrefabs[i];
-                    AvailablePrefs++;
+                    AvailablePrefs[AvailableCount] = ItemPref.MOBOPrefabs[i];
+                    AvailableCount++;
                 }
                 else if (ItemRealDateinfo.month == month)
                 {
                     if (ItemRealDateinfo.day <= day)
                     {
-                        AvailablePrefss[AvailablePrefs] = ItemPref.MOBOPrefabs[i];
-                        AvailablePrefs++;
+                        AvailablePrefs[AvailableCount] = ItemPref.MOBOPrefabs[i];
+                        AvailableCount++;
                     }
                 }
             }
         }
-        AvailableMOBOPrefs = AvailablePrefss;
-        availablePartCountMOBO = AvailablePrefs;
+        AvailableMOBOPrefs = AvailablePrefs;
+        availablePartCountMOBO = AvailableCount;
         for (int i = 0; i < BenchmarkInfo.Opponents; i++)
         {
-            GetOpponentMOBO(AvailablePrefs, AvailablePrefss, i);
+            GetOpponentMOBO(AvailableCount, AvailablePrefs, i);
         }
 
     }
