@@ -2130,12 +2130,12 @@ public class Benchmark : MonoBehaviour {
             {
                 if (prices[i] < prices[j])
                 {
-                    double p = prices[i];
+                    double tempPrice = prices[i];
                     prices[i] = prices[j];
-                    prices[j] = p;
-                    GameObject og = AvailablePrefs[i];
+                    prices[j] = tempPrice;
+                    GameObject tempPref = AvailablePrefs[i];
                     AvailablePrefs[i] = AvailablePrefs[j];
-                    AvailablePrefs[j] = og;
+                    AvailablePrefs[j] = tempPref;
                 }
             }
         }
@@ -2312,12 +2312,12 @@ public class Benchmark : MonoBehaviour {
             {
                 if (prices[i] < prices[j])
                 {
-                    double p = prices[i];
+                    double tempPrice = prices[i];
                     prices[i] = prices[j];
-                    prices[j] = p;
-                    GameObject og = AvailablePrefs[i];
+                    prices[j] = tempPrice;
+                    GameObject tempPref = AvailablePrefs[i];
                     AvailablePrefs[i] = AvailablePrefs[j];
-                    AvailablePrefs[j] = og;
+                    AvailablePrefs[j] = tempPref;
                 }
             }
         }
@@ -2545,12 +2545,12 @@ public class Benchmark : MonoBehaviour {
             {
                 if (prices[i] < prices[j])
                 {
-                    double p = prices[i];
+                    double tempPrice = prices[i];
                     prices[i] = prices[j];
-                    prices[j] = p;
-                    GameObject og = AvailablePrefs[i];
+                    prices[j] = tempPrice;
+                    GameObject tempPref = AvailablePrefs[i];
                     AvailablePrefs[i] = AvailablePrefs[j];
-                    AvailablePrefs[j] = og;
+                    AvailablePrefs[j] = tempPref;
                 }
             }
         }
