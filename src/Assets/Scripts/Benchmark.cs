@@ -1549,61 +1549,61 @@ public class Benchmark : MonoBehaviour {
         }
         if (hasGPU)
         {
-            int Clockspeeed = gpu.ClockSpeed * 4;
-            int ShaderCoress = gpu.ShaderCores * 3;
+            int clockRate = gpu.ClockSpeed * 4;
+            int coreCount = gpu.ShaderCores * 3;
             switch (gpu.Architecture)
             {
                 case "TeraScale1":
-                    ShaderCoress *= 1;
+                    coreCount *= 1;
                     break;
                 case "Tesla":
-                    ShaderCoress = (int)((float)ShaderCoress * 4.4);
-                    Clockspeeed = (int)((float)Clockspeeed * 1.3);
+                    coreCount = (int)((float)coreCount * 4.4);
+                    clockRate = (int)((float)clockRate * 1.3);
                     break;
                 case "TeraScale2":
-                    ShaderCoress = (int)((float)ShaderCoress * 1.11);
-                    Clockspeeed = (int)((float)Clockspeeed * 1.15);
+                    coreCount = (int)((float)coreCount * 1.11);
+                    clockRate = (int)((float)clockRate * 1.15);
                     break;
                 case "Fermi":
-                    ShaderCoress = (int)((float)ShaderCoress * 4.4);
-                    Clockspeeed = (int)((float)Clockspeeed * 1.3);
+                    coreCount = (int)((float)coreCount * 4.4);
+                    clockRate = (int)((float)clockRate * 1.3);
                     break;
                 case "TeraScale3":
-                    ShaderCoress = (int)((float)ShaderCoress * 1.19);
-                    Clockspeeed = (int)((float)Clockspeeed * 1.2);
+                    coreCount = (int)((float)coreCount * 1.19);
+                    clockRate = (int)((float)clockRate * 1.2);
                     break;
                 case "GCN1stGen":
-                    ShaderCoress = (int)((float)ShaderCoress * 1.24);
-                    Clockspeeed = (int)((float)Clockspeeed * 1.3);
+                    coreCount = (int)((float)coreCount * 1.24);
+                    clockRate = (int)((float)clockRate * 1.3);
                     break;
                 case "GCN2ndGen":
-                    ShaderCoress = (int)((float)ShaderCoress * 1.28);
-                    Clockspeeed = (int)((float)Clockspeeed * 1.33);
+                    coreCount = (int)((float)coreCount * 1.28);
+                    clockRate = (int)((float)clockRate * 1.33);
                     break;
                 case "Kepler":
-                    ShaderCoress = (int)((float)ShaderCoress * 2.3);
-                    Clockspeeed = (int)((float)Clockspeeed * 1.36);
+                    coreCount = (int)((float)coreCount * 2.3);
+                    clockRate = (int)((float)clockRate * 1.36);
                     break;
                 case "GCN3rdGen":
-                    ShaderCoress = (int)((float)ShaderCoress * 1.3);
-                    Clockspeeed = (int)((float)Clockspeeed * 1.36);
+                    coreCount = (int)((float)coreCount * 1.3);
+                    clockRate = (int)((float)clockRate * 1.36);
                     break;
                 case "GCN4thGen":
-                    ShaderCoress = (int)((float)ShaderCoress * 1.3);
-                    Clockspeeed = (int)((float)Clockspeeed * 1.4);
+                    coreCount = (int)((float)coreCount * 1.3);
+                    clockRate = (int)((float)clockRate * 1.4);
                     break;
                 case "Maxwell":
-                    ShaderCoress *= 2;
-                    Clockspeeed = (int)((float)Clockspeeed * 1.8);
+                    coreCount *= 2;
+                    clockRate = (int)((float)clockRate * 1.8);
                     break;
                 case "Pascal":
-                    ShaderCoress *= 3;
-                    Clockspeeed = (int)((float)Clockspeeed * 1.8);
+                    coreCount *= 3;
+                    clockRate = (int)((float)clockRate * 1.8);
                     break;
             }
 
-            scoreGPU += Clockspeeed;
-            scoreGPU += ShaderCoress;
+            scoreGPU += clockRate;
+            scoreGPU += coreCount;
 
             int BandWidth = gpu.Bandwidth * 11;
             switch (gpu.VRAM)
