@@ -1557,48 +1557,48 @@ public class Benchmark : MonoBehaviour {
                     coreCount *= 1;
                     break;
                 case "Tesla":
-                    coreCount = (int)((float)coreCount * 4.4);
-                    clockRate = (int)((float)clockRate * 1.3);
+                    coreCount = (int)(coreCount * 4.4);
+                    clockRate = (int)(clockRate * 1.3);
                     break;
                 case "TeraScale2":
-                    coreCount = (int)((float)coreCount * 1.11);
-                    clockRate = (int)((float)clockRate * 1.15);
+                    coreCount = (int)(coreCount * 1.11);
+                    clockRate = (int)(clockRate * 1.15);
                     break;
                 case "Fermi":
-                    coreCount = (int)((float)coreCount * 4.4);
-                    clockRate = (int)((float)clockRate * 1.3);
+                    coreCount = (int)(coreCount * 4.4);
+                    clockRate = (int)(clockRate * 1.3);
                     break;
                 case "TeraScale3":
-                    coreCount = (int)((float)coreCount * 1.19);
-                    clockRate = (int)((float)clockRate * 1.2);
+                    coreCount = (int)(coreCount * 1.19);
+                    clockRate = (int)(clockRate * 1.2);
                     break;
                 case "GCN1stGen":
-                    coreCount = (int)((float)coreCount * 1.24);
-                    clockRate = (int)((float)clockRate * 1.3);
+                    coreCount = (int)(coreCount * 1.24);
+                    clockRate = (int)(clockRate * 1.3);
                     break;
                 case "GCN2ndGen":
-                    coreCount = (int)((float)coreCount * 1.28);
-                    clockRate = (int)((float)clockRate * 1.33);
+                    coreCount = (int)(coreCount * 1.28);
+                    clockRate = (int)(clockRate * 1.33);
                     break;
                 case "Kepler":
-                    coreCount = (int)((float)coreCount * 2.3);
-                    clockRate = (int)((float)clockRate * 1.36);
+                    coreCount = (int)(coreCount * 2.3);
+                    clockRate = (int)(clockRate * 1.36);
                     break;
                 case "GCN3rdGen":
-                    coreCount = (int)((float)coreCount * 1.3);
-                    clockRate = (int)((float)clockRate * 1.36);
+                    coreCount = (int)(coreCount * 1.3);
+                    clockRate = (int)(clockRate * 1.36);
                     break;
                 case "GCN4thGen":
-                    coreCount = (int)((float)coreCount * 1.3);
-                    clockRate = (int)((float)clockRate * 1.4);
+                    coreCount = (int)(coreCount * 1.3);
+                    clockRate = (int)(clockRate * 1.4);
                     break;
                 case "Maxwell":
                     coreCount *= 2;
-                    clockRate = (int)((float)clockRate * 1.8);
+                    clockRate = (int)(clockRate * 1.8);
                     break;
                 case "Pascal":
                     coreCount *= 3;
-                    clockRate = (int)((float)clockRate * 1.8);
+                    clockRate = (int)(clockRate * 1.8);
                     break;
             }
 
@@ -1612,31 +1612,31 @@ public class Benchmark : MonoBehaviour {
                     BandWidth *= 1;
                     break;
                 case 896:
-                    BandWidth = (int)((float)BandWidth * 1.15);
+                    BandWidth = (int)(BandWidth * 1.15);
                     break;
                 case 1024:
-                    BandWidth = (int)((float)BandWidth * 1.25);
+                    BandWidth = (int)(BandWidth * 1.25);
                     break;
                 case 1536:
-                    BandWidth = (int)((float)BandWidth * 1.3);
+                    BandWidth = (int)(BandWidth * 1.3);
                     break;
                 case 1792:
-                    BandWidth = (int)((float)BandWidth * 1.33);
+                    BandWidth = (int)(BandWidth * 1.33);
                     break;
                 case 2048:
-                    BandWidth = (int)((float)BandWidth * 1.38);
+                    BandWidth = (int)(BandWidth * 1.38);
                     break;
                 case 3072:
-                    BandWidth = (int)((float)BandWidth * 1.42);
+                    BandWidth = (int)(BandWidth * 1.42);
                     break;
                 case 4096:
-                    BandWidth = (int)((float)BandWidth * 1.46);
+                    BandWidth = (int)(BandWidth * 1.46);
                     break;
                 case 6144:
-                    BandWidth = (int)((float)BandWidth * 1.52);
+                    BandWidth = (int)(BandWidth * 1.52);
                     break;
                 case 8192:
-                    BandWidth = (int)((float)BandWidth * 1.58);
+                    BandWidth = (int)(BandWidth * 1.58);
                     break;
                 default:
                     Debug.LogError("Unspecified GPU VRAM!!! " + gpu.VRAM);
@@ -1648,13 +1648,13 @@ public class Benchmark : MonoBehaviour {
                     BandWidth *= 1;
                     break;
                 case "GDDR3":
-                    BandWidth = (int)((float)BandWidth * 1.5);
+                    BandWidth = (int)(BandWidth * 1.5);
                     break;
                 case "GDDR5":
-                    BandWidth = (int)((float)BandWidth * 1.8);
+                    BandWidth = (int)(BandWidth * 1.8);
                     break;
                 case "GDDR5X":
-                    BandWidth = (int)((float)BandWidth * 2.2);
+                    BandWidth = (int)(BandWidth * 2.2);
                     break;
                 default:
                     Debug.LogError("Unspecified GPU Memory Type!!!");
@@ -1808,68 +1808,68 @@ public class Benchmark : MonoBehaviour {
             }
             if (cpu.Hyperthreading)
             {
-                scoreCPU = (int)((float)scoreCPU * 1.22f);
+                scoreCPU = (int)(scoreCPU * 1.22f);
             }
             if (cpu.TurboBoost)
             {
-                scoreCPU = (int)((float)scoreCPU * 1.12f);
+                scoreCPU = (int)(scoreCPU * 1.12f);
             }
 
             switch (cpu.Socket)
             {
                 case "A":
-                    scoreCPU = (int)((float)scoreCPU * 0.95);
+                    scoreCPU = (int)(scoreCPU * 0.95);
                     break;
                 case "754":
                     scoreCPU *= 1;
                     break;
                 case "939":
-                    scoreCPU = (int)((float)scoreCPU * 1.03);
+                    scoreCPU = (int)(scoreCPU * 1.03);
                     break;
                 case "LGA775":
-                    scoreCPU = (int)((float)scoreCPU * 1.07);
+                    scoreCPU = (int)(scoreCPU * 1.07);
                     break;
                 case "AM2":
-                    scoreCPU = (int)((float)scoreCPU * 1.08);
+                    scoreCPU = (int)(scoreCPU * 1.08);
                     break;
                 case "AM2+":
-                    scoreCPU = (int)((float)scoreCPU * 1.10);
+                    scoreCPU = (int)(scoreCPU * 1.10);
                     break;
                 case "LGA1366":
-                    scoreCPU = (int)((float)scoreCPU * 1.10);
+                    scoreCPU = (int)(scoreCPU * 1.10);
                     break;
                 case "AM3":
-                    scoreCPU = (int)((float)scoreCPU * 1.14);
+                    scoreCPU = (int)(scoreCPU * 1.14);
                     break;
                 case "LGA1156":
-                    scoreCPU = (int)((float)scoreCPU * 1.14);
+                    scoreCPU = (int)(scoreCPU * 1.14);
                     break;
                 case "LGA1567":
-                    scoreCPU = (int)((float)scoreCPU * 1.16);
+                    scoreCPU = (int)(scoreCPU * 1.16);
                     break;
                 case "LGA1155":
-                    scoreCPU = (int)((float)scoreCPU * 1.18);
+                    scoreCPU = (int)(scoreCPU * 1.18);
                     break;
                 case "AM3+":
-                    scoreCPU = (int)((float)scoreCPU * 1.18);
+                    scoreCPU = (int)(scoreCPU * 1.18);
                     break;
                 case "LGA2011-v1":
-                    scoreCPU = (int)((float)scoreCPU * 1.21);
+                    scoreCPU = (int)(scoreCPU * 1.21);
                     break;
                 case "LGA1356":
-                    scoreCPU = (int)((float)scoreCPU * 1.19);
+                    scoreCPU = (int)(scoreCPU * 1.19);
                     break;
                 case "LGA1150":
-                    scoreCPU = (int)((float)scoreCPU * 1.23);
+                    scoreCPU = (int)(scoreCPU * 1.23);
                     break;
                 case "LGA2011-v3":
-                    scoreCPU = (int)((float)scoreCPU * 1.24);
+                    scoreCPU = (int)(scoreCPU * 1.24);
                     break;
                 case "LGA1151":
-                    scoreCPU = (int)((float)scoreCPU * 1.249);
+                    scoreCPU = (int)(scoreCPU * 1.249);
                     break;
                 case "AM4":
-                    scoreCPU = (int)((float)scoreCPU * 1.302);
+                    scoreCPU = (int)(scoreCPU * 1.302);
                     break;
                 default:
                     Debug.LogError("Unspecified CPU Socket Type!!! " + cpu.Socket);
@@ -1911,11 +1911,11 @@ public class Benchmark : MonoBehaviour {
             
             if (cpu.Hyperthreading)
             {
-                scoreCPU = (int)((float)scoreCPU / 1.6f);
+                scoreCPU = (int)(scoreCPU / 1.6f);
             }
             if (cpu.TurboBoost)
             {
-                scoreCPU = (int)((float)scoreCPU * 1.2f);
+                scoreCPU = (int)(scoreCPU * 1.2f);
             }
 
             switch (cpu.Socket)
@@ -1981,7 +1981,7 @@ public class Benchmark : MonoBehaviour {
                 case "FPM":
                     break;
                 case "SDRAM":
-                    scoreRAM = (int)((float)scoreRAM * 0.5f);
+                    scoreRAM = (int)(scoreRAM * 0.5f);
                     break;
                 case "DDR":
                     scoreRAM *= 1;
@@ -1990,34 +1990,34 @@ public class Benchmark : MonoBehaviour {
                     scoreRAM *= 2;
                     break;
                 case "DDR3":
-                    scoreRAM = (int)((float)scoreRAM * 2.5f);
+                    scoreRAM = (int)(scoreRAM * 2.5f);
                     break;
                 case "DDR4":
-                    scoreRAM = (int)((float)scoreRAM * 2.9f);
+                    scoreRAM = (int)(scoreRAM * 2.9f);
                     break;
             }
             switch (ram.Capacity)
             {
                 case 512:
-                    scoreRAM = (int)((float)scoreRAM * 0.9f);
+                    scoreRAM = (int)(scoreRAM * 0.9f);
                     break;
                 case 1:
-                    scoreRAM = (int)((float)scoreRAM * 0.95f);
+                    scoreRAM = (int)(scoreRAM * 0.95f);
                     break;
                 case 2:
-                    scoreRAM = (int)((float)scoreRAM * 1f);
+                    scoreRAM = (int)(scoreRAM * 1f);
                     break;
                 case 3:
-                    scoreRAM = (int)((float)scoreRAM * 1.06f);
+                    scoreRAM = (int)(scoreRAM * 1.06f);
                     break;
                 case 4:
-                    scoreRAM = (int)((float)scoreRAM * 1.15f);
+                    scoreRAM = (int)(scoreRAM * 1.15f);
                     break;
                 case 8:
-                    scoreRAM = (int)((float)scoreRAM * 1.26f);
+                    scoreRAM = (int)(scoreRAM * 1.26f);
                     break;
                 case 16:
-                    scoreRAM = (int)((float)scoreRAM * 1.46f);
+                    scoreRAM = (int)(scoreRAM * 1.46f);
                     break;
                 default:
                     Debug.LogError("Unknown RAM capacity!!!");
