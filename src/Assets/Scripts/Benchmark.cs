@@ -1662,7 +1662,7 @@ public class Benchmark : MonoBehaviour {
             }
             scoreGPU += BandWidth;
 
-            scoreGPU = (int)scoreGPU / 2;
+            scoreGPU = scoreGPU / 2;
         }
         return scoreGPU;
     }
@@ -1948,7 +1948,7 @@ public class Benchmark : MonoBehaviour {
                     Debug.LogError("Unspecified CPU Socket Type!!!");
                     break;
             }
-            scoreCPU = (int)scoreCPU / 3;
+            scoreCPU = scoreCPU / 3;
         }
         return scoreCPU;
     }
@@ -2200,7 +2200,7 @@ public class Benchmark : MonoBehaviour {
 
                 int DaysPassed = PlayerPrefs.GetInt("year") - 2003;
                 int NothingPasses = 1;
-                NothingPasses = (int)((DaysPassed) / 2) - 1;
+                NothingPasses = ((DaysPassed) / 2) - 1;
                 int RemovedALot = Random.Range(NothingPasses, DaysPassed);
 
                 for (int k = 0; k < RemovedALot; k++)
