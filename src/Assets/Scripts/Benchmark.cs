@@ -740,14 +740,14 @@ public class Benchmark : MonoBehaviour {
         {
             if (i < realPlace)
             {
-                Sliders[i].value = (float)Opponents[i - 1].Score;
+                Sliders[i].value = Opponents[i - 1].Score;
                 Sliders[i].gameObject.GetComponentInChildren<Text>().text = Opponents[i - 1].name;
 
                 Sliders[i].gameObject.GetComponentInChildren<Text>().text += ": " + Opponents[i - 1].Score;
             }
             else
             {
-                Sliders[i].value = (float)Opponents[i].Score;
+                Sliders[i].value = Opponents[i].Score;
                 Sliders[i].gameObject.GetComponentInChildren<Text>().text = Opponents[i].name;
 
                 Sliders[i].gameObject.GetComponentInChildren<Text>().text += ": " + Opponents[i].Score;
@@ -783,14 +783,14 @@ public class Benchmark : MonoBehaviour {
         {
             if (i < realPlace)
             {
-                Sliders[i].value = (float)Opponents[i - 1].Score;
+                Sliders[i].value = Opponents[i - 1].Score;
                 Sliders[i].gameObject.GetComponentInChildren<Text>().text = Opponents[i - 1].name;
 
                 Sliders[i].gameObject.GetComponentInChildren<Text>().text += ": " + Opponents[i - 1].Score;
             }
             else
             {
-                Sliders[i].value = (float)Opponents[i].Score;
+                Sliders[i].value = Opponents[i].Score;
                 Sliders[i].gameObject.GetComponentInChildren<Text>().text = Opponents[i].name;
 
                 Sliders[i].gameObject.GetComponentInChildren<Text>().text += ": " + Opponents[i].Score;
