@@ -489,18 +489,18 @@ public class Benchmark : MonoBehaviour {
                         DATA.Speed = OldInfoDATA.Speed;
                         break;
                     case 5:
-                        CPU CPU2 = (CPU)AllItems.instance.ItemsInSlots[selectedPC][5];
+                        CPU OldInfoCPU = (CPU)AllItems.instance.ItemsInSlots[selectedPC][5];
                         CPU = Instantiate(ItemPref.CPUPrefabs[3], PlaceToSpawnParts.transform, false).GetComponent<ProcessorInfo>();
-                        CPU.Hyperthreading = CPU2.Hyperthreading;
-                        CPU.TurboBoost = CPU2.TurboBoost;
-                        CPU.K = CPU2.K;
-                        CPU.T = CPU2.T;
-                        CPU.Cores = CPU2.Cores;
-                        CPU.PowerConsumption = CPU2.power;
-                        CPU.ClockSpeed = CPU2.ClockSpeed;
-                        CPU.Socket = CPU2.Socket;
-                        CPU.Index = CPU2.index;
-                        CPU.GetComponent<Image>().sprite = CPU2.sprite;
+                        CPU.Hyperthreading = OldInfoCPU.Hyperthreading;
+                        CPU.TurboBoost = OldInfoCPU.TurboBoost;
+                        CPU.K = OldInfoCPU.K;
+                        CPU.T = OldInfoCPU.T;
+                        CPU.Cores = OldInfoCPU.Cores;
+                        CPU.PowerConsumption = OldInfoCPU.power;
+                        CPU.ClockSpeed = OldInfoCPU.ClockSpeed;
+                        CPU.Socket = OldInfoCPU.Socket;
+                        CPU.Index = OldInfoCPU.index;
+                        CPU.GetComponent<Image>().sprite = OldInfoCPU.sprite;
                         break;
                     case 7:
                         OldInfoRAM = (RAM)AllItems.instance.ItemsInSlots[selectedPC][7];
