@@ -1605,38 +1605,38 @@ public class Benchmark : MonoBehaviour {
             scoreGPU += clockRate;
             scoreGPU += coreCount;
 
-            int BandWidth = gpu.Bandwidth * 11;
+            int memoryScore = gpu.Bandwidth * 11;
             switch (gpu.VRAM)
             {
                 case 512:
-                    BandWidth *= 1;
+                    memoryScore *= 1;
                     break;
                 case 896:
-                    BandWidth = (int)(BandWidth * 1.15);
+                    memoryScore = (int)(memoryScore * 1.15);
                     break;
                 case 1024:
-                    BandWidth = (int)(BandWidth * 1.25);
+                    memoryScore = (int)(memoryScore * 1.25);
                     break;
                 case 1536:
-                    BandWidth = (int)(BandWidth * 1.3);
+                    memoryScore = (int)(memoryScore * 1.3);
                     break;
                 case 1792:
-                    BandWidth = (int)(BandWidth * 1.33);
+                    memoryScore = (int)(memoryScore * 1.33);
                     break;
                 case 2048:
-                    BandWidth = (int)(BandWidth * 1.38);
+                    memoryScore = (int)(memoryScore * 1.38);
                     break;
                 case 3072:
-                    BandWidth = (int)(BandWidth * 1.42);
+                    memoryScore = (int)(memoryScore * 1.42);
                     break;
                 case 4096:
-                    BandWidth = (int)(BandWidth * 1.46);
+                    memoryScore = (int)(memoryScore * 1.46);
                     break;
                 case 6144:
-                    BandWidth = (int)(BandWidth * 1.52);
+                    memoryScore = (int)(memoryScore * 1.52);
                     break;
                 case 8192:
-                    BandWidth = (int)(BandWidth * 1.58);
+                    memoryScore = (int)(memoryScore * 1.58);
                     break;
                 default:
                     Debug.LogError("Unspecified GPU VRAM!!! " + gpu.VRAM);
@@ -1645,22 +1645,22 @@ public class Benchmark : MonoBehaviour {
             switch (gpu.MemoryType)
             {
                 case "DDR3":
-                    BandWidth *= 1;
+                    memoryScore *= 1;
                     break;
                 case "GDDR3":
-                    BandWidth = (int)(BandWidth * 1.5);
+                    memoryScore = (int)(memoryScore * 1.5);
                     break;
                 case "GDDR5":
-                    BandWidth = (int)(BandWidth * 1.8);
+                    memoryScore = (int)(memoryScore * 1.8);
                     break;
                 case "GDDR5X":
-                    BandWidth = (int)(BandWidth * 2.2);
+                    memoryScore = (int)(memoryScore * 2.2);
                     break;
                 default:
                     Debug.LogError("Unspecified GPU Memory Type!!!");
                     break;
             }
-            scoreGPU += BandWidth;
+            scoreGPU += memoryScore;
 
             scoreGPU = scoreGPU / 2;
         }
