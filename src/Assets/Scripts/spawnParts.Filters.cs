@@ -7,7 +7,7 @@ public partial class spawnParts : MonoBehaviour
     {
         if (gb128.isOn == true && kiekssd == 0)
         {
-            for (int i = 0; i < x; i++) {
+            for (int i = 0; i < inventoryCount; i++) {
                 int thisStorage = Inventory[i].GetComponentInChildren<DATAInfo>().Storage;
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
 
@@ -24,7 +24,7 @@ public partial class spawnParts : MonoBehaviour
         }
         if (gb128.isOn == true && kiekssd >= 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisStorage = Inventory[i].GetComponentInChildren<DATAInfo>().Storage;
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
@@ -39,7 +39,7 @@ public partial class spawnParts : MonoBehaviour
 
         if (gb128.isOn == false && kiekssd > 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisStorage = Inventory[i].GetComponentInChildren<DATAInfo>().Storage;
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
@@ -53,7 +53,7 @@ public partial class spawnParts : MonoBehaviour
         }
         if (gb128.isOn == false && kiekssd == 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
                 if (thisType != "HDD")
@@ -75,7 +75,7 @@ public partial class spawnParts : MonoBehaviour
     {
         if (gb256.isOn == true && kiekssd == 0)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisStorage = Inventory[i].GetComponentInChildren<DATAInfo>().Storage;
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
@@ -93,7 +93,7 @@ public partial class spawnParts : MonoBehaviour
         }
         if (gb256.isOn == true && kiekssd >= 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisStorage = Inventory[i].GetComponentInChildren<DATAInfo>().Storage;
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
@@ -107,7 +107,7 @@ public partial class spawnParts : MonoBehaviour
         }
         if (gb256.isOn == false && kiekssd > 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisStorage = Inventory[i].GetComponentInChildren<DATAInfo>().Storage;
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
@@ -121,7 +121,7 @@ public partial class spawnParts : MonoBehaviour
         }
         if (gb256.isOn == false && kiekssd == 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
                 if (thisType != "HDD")
@@ -143,7 +143,7 @@ public partial class spawnParts : MonoBehaviour
     {
         if (gb512.isOn == true && kiekssd == 0)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisStorage = Inventory[i].GetComponentInChildren<DATAInfo>().Storage;
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
@@ -161,7 +161,7 @@ public partial class spawnParts : MonoBehaviour
         }
         if (gb512.isOn == true && kiekssd >= 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisStorage = Inventory[i].GetComponentInChildren<DATAInfo>().Storage;
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
@@ -175,7 +175,7 @@ public partial class spawnParts : MonoBehaviour
         }
         if (gb512.isOn == false && kiekssd > 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisStorage = Inventory[i].GetComponentInChildren<DATAInfo>().Storage;
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
@@ -189,7 +189,7 @@ public partial class spawnParts : MonoBehaviour
         }
         if (gb512.isOn == false && kiekssd == 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
                 if (thisType != "HDD")
@@ -210,7 +210,7 @@ public partial class spawnParts : MonoBehaviour
         if (ssdtb1.isOn == true && kiekssd == 0)
         {
 
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisStorage = Inventory[i].GetComponentInChildren<DATAInfo>().Storage;
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
@@ -228,7 +228,7 @@ public partial class spawnParts : MonoBehaviour
         }
         if (ssdtb1.isOn == true && kiekssd >= 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisStorage = Inventory[i].GetComponentInChildren<DATAInfo>().Storage;
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
@@ -242,7 +242,7 @@ public partial class spawnParts : MonoBehaviour
         }
         if (ssdtb1.isOn == false && kiekssd > 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisStorage = Inventory[i].GetComponentInChildren<DATAInfo>().Storage;
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
@@ -256,7 +256,7 @@ public partial class spawnParts : MonoBehaviour
         }
         if (ssdtb1.isOn == false && kiekssd == 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 string thisType = Inventory[i].GetComponentInChildren<DATAInfo>().Type;
                 if (thisType != "HDD")
@@ -276,14 +276,14 @@ public partial class spawnParts : MonoBehaviour
     {
         if (kiekpsu == 0)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 Inventory[i].SetActive(false);
             }
         }
         if (p300.isOn == true)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisPower = Inventory[i].GetComponentInChildren<PSUInfo>().MaximumPower;
 
@@ -297,7 +297,7 @@ public partial class spawnParts : MonoBehaviour
 
         if (p300.isOn == false && kiekpsu > 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisPower = Inventory[i].GetComponentInChildren<PSUInfo>().MaximumPower;
 
@@ -310,7 +310,7 @@ public partial class spawnParts : MonoBehaviour
         }
         else if (p300.isOn == false && kiekpsu == 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 Inventory[i].SetActive(true);
             }
@@ -322,14 +322,14 @@ public partial class spawnParts : MonoBehaviour
     {
         if (kiekpsu == 0)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 Inventory[i].SetActive(false);
             }
         }
         if (p500.isOn == true)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisPower = Inventory[i].GetComponentInChildren<PSUInfo>().MaximumPower;
 
@@ -343,7 +343,7 @@ public partial class spawnParts : MonoBehaviour
 
         if (p500.isOn == false && kiekpsu > 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisPower = Inventory[i].GetComponentInChildren<PSUInfo>().MaximumPower;
 
@@ -356,7 +356,7 @@ public partial class spawnParts : MonoBehaviour
         }
         else if (p500.isOn == false && kiekpsu == 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 Inventory[i].SetActive(true);
             }
@@ -368,14 +368,14 @@ public partial class spawnParts : MonoBehaviour
     {
         if (kiekpsu == 0)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 Inventory[i].SetActive(false);
             }
         }
         if (p700.isOn == true)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisPower = Inventory[i].GetComponentInChildren<PSUInfo>().MaximumPower;
 
@@ -389,7 +389,7 @@ public partial class spawnParts : MonoBehaviour
 
         if (p700.isOn == false && kiekpsu > 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisPower = Inventory[i].GetComponentInChildren<PSUInfo>().MaximumPower;
 
@@ -402,7 +402,7 @@ public partial class spawnParts : MonoBehaviour
         }
         else if (p700.isOn == false && kiekpsu == 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 Inventory[i].SetActive(true);
             }
@@ -414,14 +414,14 @@ public partial class spawnParts : MonoBehaviour
     {
         if (kiekpsu == 0)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 Inventory[i].SetActive(false);
             }
         }
         if (p1000.isOn == true)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisPower = Inventory[i].GetComponentInChildren<PSUInfo>().MaximumPower;
 
@@ -435,7 +435,7 @@ public partial class spawnParts : MonoBehaviour
 
         if (p1000.isOn == false && kiekpsu > 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisPower = Inventory[i].GetComponentInChildren<PSUInfo>().MaximumPower;
 
@@ -448,7 +448,7 @@ public partial class spawnParts : MonoBehaviour
         }
         else if (p1000.isOn == false && kiekpsu == 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 Inventory[i].SetActive(true);
             }
@@ -460,14 +460,14 @@ public partial class spawnParts : MonoBehaviour
     {
         if (kiekpsu == 0)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 Inventory[i].SetActive(false);
             }
         }
         if (p1500.isOn == true)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisPower = Inventory[i].GetComponentInChildren<PSUInfo>().MaximumPower;
 
@@ -481,7 +481,7 @@ public partial class spawnParts : MonoBehaviour
 
         if (p1500.isOn == false && kiekpsu > 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 int thisPower = Inventory[i].GetComponentInChildren<PSUInfo>().MaximumPower;
 
@@ -494,7 +494,7 @@ public partial class spawnParts : MonoBehaviour
         }
         else if (p1500.isOn == false && kiekpsu == 1)
         {
-            for (int i = 0; i < x; i++)
+            for (int i = 0; i < inventoryCount; i++)
             {
                 Inventory[i].SetActive(true);
             }

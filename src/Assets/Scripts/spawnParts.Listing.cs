@@ -26,14 +26,14 @@ public partial class spawnParts : MonoBehaviour
                 prefabs = itemPrefabScript.CPUPrefabs;
                 break;
         }
-        for (int i = 0; i < x; i++)
+        for (int i = 0; i < inventoryCount; i++)
         {
             Destroy(Inventory[i]);
         }
         int today = PlayerPrefs.GetInt("year") * 10000 + PlayerPrefs.GetInt("month") * 100 + PlayerPrefs.GetInt("day");
         Inventory = new GameObject[prefabs.Length];
         hiddenByPrice = new bool[prefabs.Length];
-        x = 0;
+        inventoryCount = 0;
         for (int i = 1; i < prefabs.Length; i++)
         {
             ReleaseDate releaseDate = prefabs[i].GetComponent<ReleaseDate>();
@@ -42,8 +42,8 @@ public partial class spawnParts : MonoBehaviour
                 slot = Instantiate(itemSlot, transformParent);
                 GameObject part = Instantiate(prefabs[i], slot.transform);
                 slot.transform.GetChild(1).GetComponent<Text>().text = part.GetComponentInChildren<Text>().text;
-                Inventory[x] = slot;
-                x++;
+                Inventory[inventoryCount] = slot;
+                inventoryCount++;
             }
         }
     }
@@ -56,7 +56,7 @@ public partial class spawnParts : MonoBehaviour
     public void priceRange()
     {
         pric = (int)kainos.GetComponent<Slider>().value;
-        for (int i = 0; i < x; i++)
+        for (int i = 0; i < inventoryCount; i++)
         {
             if (Inventory[i].GetComponentInChildren<Price>().price < pric)
             {

@@ -15,7 +15,7 @@ public partial class spawnParts : MonoBehaviour
     ItemPrefabs itemPrefabScript;
     public GameObject itemPrefabs;
     public GameObject itemSlot;
-    int x;
+    int inventoryCount;
 
 
     public GameObject grid;
