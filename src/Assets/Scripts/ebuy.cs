@@ -230,9 +230,9 @@ public class ebuy : MonoBehaviour {
     {
         if (cashScript.cash >= cashStack)
         {
-            Text[] yes = new Text[kiek];
-            string[] no = new string[kiek];
-            int y = 0;
+            Text[] nameTexts = new Text[kiek];
+            string[] names = new string[kiek];
+            int type = 0;
             int fin_year = PlayerPrefs.GetInt("year", 2009);
             int fin_month = PlayerPrefs.GetInt("month", 1);
             int fin_day = PlayerPrefs.GetInt("day", 1);
@@ -241,29 +241,29 @@ public class ebuy : MonoBehaviour {
                 switch (dalys[i])
                 {
                     case "GPU":
-                        y = 0;
+                        type = 0;
                         break;
                     case "RAM":
-                        y = 1;
+                        type = 1;
                         break;
                     case "Mobo":
-                        y = 2;
+                        type = 2;
                         break;
                     case "DATA":
-                        y = 3;
+                        type = 3;
                         break;
                     case "PSU":
-                        y = 4;
+                        type = 4;
                         break;
                     case "CPU":
-                        y = 5;
+                        type = 5;
                         break;
                     case "CASE":
-                        y = 6;
+                        type = 6;
                         break;
                 }
 
-                Item item = Instantiate(AllItems.instance.allItems[y][cartParts[i] - 1]);
+                Item item = Instantiate(AllItems.instance.allItems[type][cartParts[i] - 1]);
                 item.boughtPrice = (int)kaina[i];
                 item.buyDate = fin_year * 10000 + fin_month * 100 + fin_day;
                 item.shipmentTime = AddShipping();
@@ -271,8 +271,8 @@ public class ebuy : MonoBehaviour {
 
                 if (i < kiek)
                 {
-                    yes[i] = dropDownButtons[i].transform.GetChild(0).GetComponent<Text>();
-                    no[i] = yes[i].text;
+                    nameTexts[i] = dropDownButtons[i].transform.GetChild(0).GetComponent<Text>();
+                    names[i] = nameTexts[i].text;
                 }
             }
 
