@@ -77,9 +77,9 @@ public class ShopScrollList : MonoBehaviour {
         SpawnParts();
         AllItems.instance.SaveItemStock();
     }
-    void AddToAvailableParts(int j, int i,Item item)
+    void AddToAvailableParts(int type, int index,Item item)
     {
-        AllItems.instance.AvailableItems[j].Add(item);
+        AllItems.instance.AvailableItems[type].Add(item);
     }
     void SpawnParts()
     {
