@@ -11,7 +11,7 @@ public class MoveTowards : MonoBehaviour {
 	public bool optimise;
 
 	void Start () {
-		rect = gameObject.GetComponent<RectTransform>() as RectTransform;
+		rect = gameObject.GetComponent<RectTransform>();
 		startPosition = transform.localPosition;
 	}
 
